@@ -7,6 +7,7 @@ namespace Editor.Project
         {
                 Lowercase,
                 Normal,
-                Uppercase
+                Uppercase,
+                None
         }
 }

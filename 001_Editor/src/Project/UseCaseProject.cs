@@ -287,6 +287,20 @@ namespace Editor.Project {
             }
         }
 
+        /// <summary>Inserts items into the IList; like Insert, each is placed by its name.</summary>
+        /// <param name="index">The zero-based index to insert the items at.</param>
+        /// <param name="items">The items to be inserted into the list.</param>
+        public void InsertRange(int index, IProjectItem[] items) {
+            for (int i = 0; i < items.Length; ++i) this.Insert(index + i, items[i]);
+        }
+
+        /// <summary>Loads the project.</summary>
+        /// <param name="arguments">Where to load the project from.</param>
+        /// <returns>True if the project was loaded, false otherwise.</returns>
+        public bool Load(Arguments arguments) {
+            return false;
+        }
+
         /// <summary>Removes the item from the IList.</summary>
         /// <param name="item">The item to be removed from the list.</param>
         /// <returns>True if the item was successfully removed, false otherwise.</returns>
@@ -317,6 +331,20 @@ namespace Editor.Project {
             this.Nodes.RemoveAt(index);
 
             ObjectChangedEvent(this, EventArgs.Empty);
+        }
+
+        /// <summary>Removes a range of items at the specified index.</summary>
+        /// <param name="index">The zero-based index of the first item to remove.</param>
+        /// <param name="length">The number of items to remove.</param>
+        public void RemoveRange(int index, int length) {
+            for (int i = 0; i < length; ++i) this.RemoveAt(index);
+        }
+
+        /// <summary>Saves the project.</summary>
+        /// <param name="arguments">Where to save the project to.</param>
+        /// <returns>True if the project was saved, false otherwise.</returns>
+        public bool Save(Arguments arguments) {
+            return false;
         }
         #endregion // Methods
 

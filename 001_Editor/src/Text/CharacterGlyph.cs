@@ -10,7 +10,7 @@ namespace Editor.Text
         #region Constructors.
         public CharacterGlyph(char character) {
             this.character = character;
-            style = (short) EStyle.Normal;
+            style = (short) EDefaultStyles.Normal;
         }
 
         public CharacterGlyph(char character, short style) {

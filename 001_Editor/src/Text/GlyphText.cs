@@ -256,14 +256,12 @@ namespace Editor.Text
 
         public IText InsertString(int index, string characters)
         {
-
-            // The computed style is not passed to the new glyphs, so inserted strings take the
-            // CharacterGlyph default style.
+            // Inserted strings take the style at the insert position, as typed characters do.
             short style = this.GetInsertStyle(index);
             Glyph[] glyphArray = new Glyph[characters.Length];
 
             for (int i = 0; i < characters.Length; i++)
-                glyphArray[i] = new CharacterGlyph(characters[i]);
+                glyphArray[i] = new CharacterGlyph(characters[i], style);
 
             GlyphText glyphText = new GlyphText(glyphArray);
 

@@ -160,12 +160,12 @@ namespace Editor.Text
 			Style defaultStyle = new Style("Normal");
 			// Each default is stored under its EDefaultStyles value, so these indexes fall below
 			// defaultStyles.
-			styleTable.Add((short)EDefaultStyles.Default, defaultStyle);
+			styleTable.Add((short)EDefaultStyles.Normal, defaultStyle);
 
 			defaultStyle = new Style("Dictionary Word");
 			defaultStyle.Bold = true;
 			defaultStyle.TextColor = Color.Green;
-			styleTable.Add((short)EDefaultStyles.DictionaryWord, defaultStyle);
+			styleTable.Add((short)EDefaultStyles.Definition, defaultStyle);
 			
 			defaultStyle = new Style("Actor");
 			defaultStyle.Bold = true;
@@ -176,7 +176,7 @@ namespace Editor.Text
 			defaultStyle.Size = 18f;
 			defaultStyle.Bold = true;
 			defaultStyle.Italic = true;
-			styleTable.Add((short)EDefaultStyles.DocumentSection, defaultStyle);
+			styleTable.Add((short)EDefaultStyles.Section, defaultStyle);
 			
 			defaultStyle = new Style("Flow Name");
 			defaultStyle.Bold = true;

@@ -13,7 +13,7 @@ namespace UseCaseTool.Forms
   /// </summary>
   public class AssignActorForm : Form
   {
-    private UseCaseTool.Controls.ActorsListBox actorsLB;
+    private global::UseCaseTool.Controls.ActorsListBox actorsLB;
     private System.Windows.Forms.Button confirmBN;
     /// <summary>
     /// Required designer variable.
@@ -78,7 +78,7 @@ namespace UseCaseTool.Forms
     /// </summary>
     private void InitializeComponent()
     {
-      this.actorsLB = new UseCaseTool.Controls.ActorsListBox();
+      this.actorsLB = new global::UseCaseTool.Controls.ActorsListBox();
       this.confirmBN = new System.Windows.Forms.Button();
       this.SuspendLayout();
       // 

@@ -15,7 +15,7 @@ namespace UseCaseTool.Forms
   public class DeleteActorForm : Form
   {
     private System.Windows.Forms.Button confirmBN;
-    private UseCaseTool.Controls.ActorGlyphsListBox actorGlyphsLB;
+    private global::UseCaseTool.Controls.ActorGlyphsListBox actorGlyphsLB;
     /// <summary>
     /// Required designer variable.
     /// </summary>
@@ -79,7 +79,7 @@ namespace UseCaseTool.Forms
     private void InitializeComponent()
     {
       this.confirmBN = new System.Windows.Forms.Button();
-      this.actorGlyphsLB = new UseCaseTool.Controls.ActorGlyphsListBox();
+      this.actorGlyphsLB = new global::UseCaseTool.Controls.ActorGlyphsListBox();
       this.SuspendLayout();
       // 
       // confirmBN

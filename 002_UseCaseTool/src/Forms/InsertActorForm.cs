@@ -14,7 +14,7 @@ namespace UseCaseTool.Forms
   public class InsertActorForm : Form
   {
     private System.Windows.Forms.Button confirmBN;
-    private UseCaseTool.Controls.ActorsListBox actorsLB;
+    private global::UseCaseTool.Controls.ActorsListBox actorsLB;
     /// <summary>
     /// Required designer variable.
     /// </summary>
@@ -78,7 +78,7 @@ namespace UseCaseTool.Forms
     private void InitializeComponent()
     {
       this.confirmBN = new System.Windows.Forms.Button();
-      this.actorsLB = new UseCaseTool.Controls.ActorsListBox();
+      this.actorsLB = new global::UseCaseTool.Controls.ActorsListBox();
       this.SuspendLayout();
       // 
       // confirmBN

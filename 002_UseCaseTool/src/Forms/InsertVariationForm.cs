@@ -18,7 +18,7 @@ namespace UseCaseTool.Forms
             get
             {
                 if (normalcaseRB.Checked)
-                    return EVariationGroup.Normalcase;
+                    return EVariationGroup.Normal;
                 if (lowercaseRB.Checked)
                     return EVariationGroup.Lowercase;
                 return EVariationGroup.Uppercase;

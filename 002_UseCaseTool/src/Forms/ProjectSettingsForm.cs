@@ -6,7 +6,7 @@ namespace UseCaseTool.Forms
     using Editor;
     using Editor.Project;
     using Editor.Text;
-    using UseCaseTool.Controls;
+    using global::UseCaseTool.Controls;
 
     public class ProjectSettingsForm : System.Windows.Forms.Form
     {

@@ -57,7 +57,7 @@ namespace Editor.Document.UseCase
       text.BeginChange();
       text.InsertString(0, name);
       // Styles the whole heading, from 0 to the text's VirtualLength, as a model issue.
-      text.ChangeStyle(0, text.VirtualLength, IssueMask.BEModelIssue);
+      text.ChangeStyle(0, text.VirtualLength, (short)Editor.Text.EDefaultStyles.Section);
     }
 
     public override TemplateRow CreateNewRow()

@@ -5,7 +5,6 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using Editor.Collections;
-using Editor.Controls;
 using Editor.Document;
 using Editor.Text;
 using Editor.View;
@@ -19,7 +18,7 @@ namespace Editor.Document.UseCase
     /// kept in a gap buffer. Child changes are reported per row for the whole subtree, and the
     /// numbering of later siblings is refreshed after each change.
     /// </summary>
-    public abstract class TemplateRow : IDocumentRow, Editor.Collections.ISimpleList<Editor.Document.UseCase.TemplateRow>
+    public abstract class TemplateRow : IDocumentRow, Editor.Collections.ISimpleList<Editor.Document.UseCase.TemplateRow>, IEnumerable<TemplateRow>
     {
         #region fields
 

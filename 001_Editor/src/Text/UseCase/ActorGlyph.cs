@@ -12,7 +12,7 @@ namespace Editor.Text.UseCase
         public ActorGlyph(Actor actor, int variationIndex, EVariationGroup variationGroup) {
             this.actor = actor;
             currentVariation = String.Empty;
-            style = (short)EStyle.Terminator;
+            style = (short)EDefaultStyles.Actor;
             this.variationGroup = variationGroup;
             this.variationIndex = variationIndex;
             ChangeVariation(variationIndex, variationGroup);

@@ -16,7 +16,7 @@ namespace Editor.Text.UseCase
         public DefinitionGlyph(DictionaryWord dictionaryWord, int variationIndex, EVariationGroup variationGroup) {
             currentVariation = String.Empty;
             this.dictionaryWord = dictionaryWord;
-            style = (short) EStyle.Dictionary;
+            style = (short) EDefaultStyles.Definition;
             this.variationGroup = variationGroup;
             this.variationIndex = variationIndex;
             ChangeVariation(variationIndex, variationGroup);

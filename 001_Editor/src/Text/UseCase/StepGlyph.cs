@@ -14,7 +14,7 @@ namespace Editor.Text.UseCase
         #region Constructors.
         public StepGlyph(StepRow stepRow) {
             this.stepRow = stepRow;
-            style = (short) EStyle.Step;
+            style = (short) EDefaultStyles.StepLink;
             stepLabel = CreateLabel();
             // The glyph subscribes to its row, so the row keeps it alive until Step moves the
             // subscription elsewhere.
@@ -80,10 +80,10 @@ namespace Editor.Text.UseCase
         private string CreateLabel() {
             StringBuilder builder = new StringBuilder();
             // The parent must implement INumbered; otherwise the cast gives null and this line
-            // throws. A parent "2" and step "3" give "2.3".
-            builder.Append((stepRow.Parent as INumbered).CurrentNumber);
+            // throws. A parent "M2" and step "3" give "M2.3".
+            builder.Append((stepRow.Parent as INumbered).Numbering.ToString());
             builder.Append('.');
-            builder.Append(((INumbered)stepRow).CurrentNumber);
+            builder.Append(((INumbered)stepRow).Numbering.ToString());
             return builder.ToString();
         }
         private void OnRowChanged(object sender, EventArgs eventArgs) {

@@ -34,7 +34,7 @@ namespace Editor.Commands.Document.Text {
             // Appending before a successful Execute is ignored, since there is no position yet.
             if (this.virtualIndex == -1) return;
             // Appends at the end of the buffered text, so undo removes the whole merged run.
-            this.inserted.InsertText(text.VirtualLength, text);
+            this.inserted.InsertText(this.inserted.VirtualLength, text);
         }
 
         /// <summary>Determines if the command can be appended.</summary>

@@ -34,7 +34,7 @@ namespace Editor.Commands.Document.Text {
         /// <param name="text">The text to append to the control's buffer.</param>
         public void AppendText(IText text) {
             if (virtualIndex == -1) return;
-            inserted.InsertText(text.VirtualLength, text);
+            inserted.InsertText(inserted.VirtualLength, text);
         }
 
         /// <summary>Determines if the command can be appended.</summary>

@@ -1,0 +1,85 @@
+using System;
+
+namespace Editor.Project
+{
+  /// <summary>
+  /// A use case is a leaf of the project tree: it holds no items, only its document.
+  /// </summary>
+  public sealed partial class UseCase
+  {
+    public IProjectItem this[int index]
+    {
+      get
+      {
+        throw new ArgumentOutOfRangeException("index");
+      }
+    }
+
+    public int ItemCount
+    {
+      get
+      {
+        return 0;
+      }
+    }
+
+    public void Add(IProjectItem item)
+    {
+      throw new NotSupportedException();
+    }
+
+    public void Clear()
+    {
+    }
+
+    public IProjectItem CreateSubItem(Arguments argumets)
+    {
+      return null;
+    }
+
+    public int IndexOf(IProjectItem item)
+    {
+      return -1;
+    }
+
+    public int IndexOf(IProjectItem item, int startIndex)
+    {
+      return -1;
+    }
+
+    public void Insert(int index, IProjectItem item)
+    {
+      throw new NotSupportedException();
+    }
+
+    public void InsertRange(int index, IProjectItem[] items)
+    {
+      throw new NotSupportedException();
+    }
+
+    public bool Remove(IProjectItem item)
+    {
+      return false;
+    }
+
+    public void RemoveAt(int index)
+    {
+      throw new ArgumentOutOfRangeException("index");
+    }
+
+    public void RemoveRange(int index, int length)
+    {
+      throw new ArgumentOutOfRangeException("index");
+    }
+
+    public bool Load(Arguments arguments)
+    {
+      return false;
+    }
+
+    public bool Save(Arguments arguments)
+    {
+      return false;
+    }
+  }
+}
