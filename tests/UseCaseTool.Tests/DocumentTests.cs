@@ -1,22 +1,182 @@
+using Editor.Commands.Document.Text;
 using Editor.Commands.Document.UseCase;
 using Editor.Document;
 using Editor.Document.UseCase;
 using Editor.Project;
+using Editor.Text;
+using Editor.Text.UseCase;
 using Xunit;
 
 namespace UseCaseTool.Tests
 {
     public class DocumentTests
     {
-        [Fact]
-        public void MainFlowIsNumbered()
+        private static int AddStep(UseCaseDocument document, int flowRow)
         {
-            UseCaseProject project = new UseCaseProject("P");
-            UseCaseModel model = (UseCaseModel)project.CreateSubItem(new UseCaseModelArguments("M"));
-            UseCase useCase = (UseCase)model.CreateSubItem(new UseCaseArguments("U"));
-            UseCaseDocument document = useCase.Document;
-            Assert.True(document.ExecuteCommand(new AddMainFlow(document)));
-            Assert.Equal("M1. New Main Flow", document[document.FindSection(ESectionType.MainFlow) + 1].ToString());
+            Helpers.Caret(document, flowRow, 0);
+            Assert.True(document.ExecuteCommand(new AddFlowStep(document)));
+            return document.Selection.StartRow;
+        }
+
+        private static void Type(IDocument document, string characters)
+        {
+            foreach (char character in characters)
+                document.ExecuteCommand(new InsertChar(document, character));
+        }
+
+        [Fact]
+        public void FlowsAndStepsAreNumbered()
+        {
+            UseCaseDocument document = Helpers.NewDocument();
+            document.ExecuteCommand(new AddMainFlow(document));
+            document.ExecuteCommand(new AddMainFlow(document));
+            document.ExecuteCommand(new AddSubflow(document));
+            int main = document.FindSection(ESectionType.MainFlow) + 1;
+            int second = AddStep(document, main);
+            int first = AddStep(document, main);
+            int third = AddStep(document, first + 1);
+
+            Assert.Equal("M1. New Main Flow", document[main].ToString());
+            Assert.Equal("M2. New Main Flow", document[third + 1].ToString());
+            Assert.Equal(new[] { "1.", "2.", "3." }, new[] {
+                ((StepRow)document[first]).CurrentNumber, ((StepRow)document[first + 1]).CurrentNumber, ((StepRow)document[third]).CurrentNumber });
+            Assert.Equal("S1. New Subflow", document[document.FindSection(ESectionType.SubFlow) + 1].ToString());
+        }
+
+        [Fact]
+        public void AlternativeFlowLinksTheSelectedStepAndNeedsOne()
+        {
+            UseCaseDocument document = Helpers.NewDocument();
+            document.ExecuteCommand(new AddMainFlow(document));
+            int main = document.FindSection(ESectionType.MainFlow) + 1;
+            AddStep(document, main);
+            int step = AddStep(document, main + 1);
+
+            Helpers.Caret(document, main, 0);
+            Assert.False(document.ExecuteCommand(new AddAlternativeFlow(document)));
+            Helpers.Caret(document, step, 0);
+            Assert.True(document.ExecuteCommand(new AddAlternativeFlow(document)));
+            Assert.True(document.ExecuteCommand(new AddAlternativeFlow(document)));
+
+            int alternative = document.FindSection(ESectionType.AlternativeFlow) + 1;
+            Assert.Equal("A1. New Alternative Flow M1.2", document[alternative].ToString());
+            Assert.Equal("A2. New Alternative Flow M1.2", document[alternative + 1].ToString());
+            Assert.Same(document[step], ((AlternativeFlow)document[alternative]).Step);
+        }
+
+        [Fact]
+        public void TypingBackspaceAndTypingOverASelectionChangeOnlyEditableRows()
+        {
+            UseCaseDocument document = Helpers.NewDocument();
+            document.ExecuteCommand(new AddMainFlow(document));
+            int step = AddStep(document, document.FindSection(ESectionType.MainFlow) + 1);
+
+            Type(document, "Pay bill");
+            document.ExecuteCommand(new RemoveChar(document));
+            document.Selection.Change(step, 6, step, 0);
+            document.ExecuteCommand(new StringReplaceText(document, "X"));
+            Assert.Equal("Xl", document[step].Text.ToString());
+            Assert.Equal(1, document.Selection.StartIndex);
+
+            int actors = document.FindSection(ESectionType.Actors) + 1;
+            Helpers.Caret(document, actors, 0);
+            Assert.False(document.ExecuteCommand(new InsertChar(document, 'a')));
+            Helpers.Caret(document, 0, 2);
+            Assert.False(document.ExecuteCommand(new RemoveChar(document)));
+            document.Selection.Change(0, 0, 0, 3);
+            Assert.False(document.ExecuteCommand(new StringReplaceText(document, "X")));
+            Assert.Equal("", document[actors].Text.ToString());
+            Assert.Equal("Actors", document[0].Text.ToString());
+        }
+
+        [Fact]
+        public void TypingOverPartOfAFlowNameKeepsItsStyle()
+        {
+            UseCaseDocument document = Helpers.NewDocument();
+            document.ExecuteCommand(new AddMainFlow(document));
+            int flow = document.FindSection(ESectionType.MainFlow) + 1;
+            document.Selection.Change(flow, 0, flow, 3);
+            document.ExecuteCommand(new StringReplaceText(document, "Old"));
+            Assert.Equal("Old Main Flow", document[flow].Text.ToString());
+            Assert.Equal((short)EDefaultStyles.FlowName, document[flow].Text.GetStyle(0));
+        }
+
+        [Fact]
+        public void UndoAndRedoOfATypedRunRestoreTheText()
+        {
+            UseCaseDocument document = Helpers.NewDocument();
+            document.ExecuteCommand(new AddMainFlow(document));
+            int step = AddStep(document, document.FindSection(ESectionType.MainFlow) + 1);
+            Type(document, "abc");
+
+            document.Undo();
+            Assert.Equal("", document[step].Text.ToString());
+            Assert.Equal(0, document.Selection.StartIndex);
+            document.Redo();
+            Assert.Equal("abc", document[step].Text.ToString());
+            Assert.Equal(3, document.Selection.StartIndex);
+        }
+
+        [Fact]
+        public void WordsAndActorsAreInsertedAtTheCaretInTheChosenVariation()
+        {
+            UseCaseProject project;
+            UseCaseModel model;
+            UseCaseDocument document = Helpers.NewUseCase(out project, out model).Document;
+            Actor actor = (Actor)model.CreateSubItem(new ActorArguments("Clerk"));
+            actor.Variations[0].Normal = "clerks";
+            DictionaryWord word = new DictionaryWord("order", "a request");
+            word.Variations[1].Normal = "ordered";
+            document.ExecuteCommand(new AddMainFlow(document));
+            int step = AddStep(document, document.FindSection(ESectionType.MainFlow) + 1);
+
+            Type(document, " is ");
+            Helpers.Caret(document, step, 0);
+            document.ExecuteCommand(new InsertActor(document, new ActorGlyph(actor, 0, EVariationGroup.Uppercase)));
+            Assert.Equal(6, document.Selection.StartIndex);
+            Helpers.Caret(document, step, 10);
+            document.ExecuteCommand(new InsertDefinition(document, new DefinitionGlyph(word, 1, EVariationGroup.Normal)));
+
+            Assert.Equal("Clerks is ordered", document[step].Text.ToString());
+            Assert.Equal(6, document[step].Text.VirtualLength);
+            Assert.Equal((short)EDefaultStyles.Actor, document[step].Text.GetStyle(0));
+        }
+
+        [Fact]
+        public void AssignedActorsAreJoinedAndNotRepeated()
+        {
+            UseCaseProject project;
+            UseCaseModel model;
+            UseCaseDocument document = Helpers.NewUseCase(out project, out model).Document;
+            Actor clerk = (Actor)model.CreateSubItem(new ActorArguments("Clerk"));
+            Actor buyer = (Actor)model.CreateSubItem(new ActorArguments("Buyer"));
+
+            Assert.True(document.ExecuteCommand(new AssignActor(document, new ActorGlyph(clerk, -1, EVariationGroup.None))));
+            Assert.True(document.ExecuteCommand(new AssignActor(document, new ActorGlyph(buyer, -1, EVariationGroup.None))));
+            Assert.False(document.ExecuteCommand(new AssignActor(document, new ActorGlyph(clerk, -1, EVariationGroup.None))));
+            Assert.Equal("Clerk, Buyer", document[document.FindSection(ESectionType.Actors) + 1].Text.ToString());
+        }
+
+        [Fact]
+        public void SelectionIsOrderedStartBeforeEnd()
+        {
+            Assert.Equal(new SSelection(1, 5, 3, 2), new SSelection(3, 2, 1, 5).GetOrdered());
+            Assert.Equal(new SSelection(2, 1, 2, 4), new SSelection(2, 4, 2, 1).GetOrdered());
+            Assert.Equal(new SSelection(1, 9, 2, 0), new SSelection(1, 9, 2, 0).GetOrdered());
+            Assert.True(new SSelection(2, 4, 2, 1).MultiIndex);
+            Assert.False(new SSelection(2, 4, 2, 1).MultiRow);
+        }
+
+        [Fact]
+        public void DocumentChangesReachTheProject()
+        {
+            UseCaseProject project;
+            UseCaseModel model;
+            UseCaseDocument document = Helpers.NewUseCase(out project, out model).Document;
+            int changes = 0;
+            project.ObjectChanged += (sender, e) => changes++;
+            document.ExecuteCommand(new AddMainFlow(document));
+            Assert.True(changes > 0);
         }
     }
 }

@@ -1,0 +1,44 @@
+using System;
+using System.Reflection;
+using Editor.Document;
+using Editor.Project;
+
+namespace UseCaseTool.Tests
+{
+    /// <summary>
+    /// Builds a project the way the main form does, and reaches the forms' private members.
+    /// </summary>
+    internal static class Helpers
+    {
+        public static UseCase NewUseCase(out UseCaseProject project, out UseCaseModel model)
+        {
+            project = new UseCaseProject("New Project");
+            model = (UseCaseModel)project.CreateSubItem(new UseCaseModelArguments("New Model"));
+            return (UseCase)model.CreateSubItem(new UseCaseArguments("New Use Case"));
+        }
+
+        public static UseCaseDocument NewDocument()
+        {
+            UseCaseProject project;
+            UseCaseModel model;
+            return NewUseCase(out project, out model).Document;
+        }
+
+        /// <summary>Places the caret, as a click does.</summary>
+        public static void Caret(IDocument document, int row, int index)
+        {
+            document.Selection.Change(row, index, row, index);
+        }
+
+        public static object Call(object target, string method, params object[] arguments)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(target, arguments);
+        }
+
+        public static T Field<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+    }
+}

@@ -1,0 +1,121 @@
+using System;
+using System.Windows.Forms;
+using Editor.Document;
+using Editor.Document.UseCase;
+using Editor.Project;
+using UseCaseTool.Controls;
+using UseCaseTool.Forms;
+using Xunit;
+
+namespace UseCaseTool.Tests
+{
+    public class ProjectTests
+    {
+        [Fact]
+        public void MainWindowHasMenuToolbarTreeTabsAndSections()
+        {
+            using (var form = new global::UseCaseTool.UseCaseTool())
+            {
+                Assert.Equal(3, form.MainMenuStrip.Items.Count);
+                Assert.NotNull(Helpers.Field<ToolStrip>(form, "commandsTS").Items["addModelTSB"].Image);
+                Assert.NotNull(Helpers.Field<Editor.ProjectTreeView>(form, "projectTV").ImageList);
+                Assert.NotNull(Helpers.Field<TabControl>(form, "documentTC"));
+                Assert.NotNull(Helpers.Field<SectionsListBox>(form, "sectionsIndexSLB"));
+            }
+        }
+
+        [Fact]
+        public void NewPutsAProjectInTheTree()
+        {
+            using (var form = new global::UseCaseTool.UseCaseTool())
+            {
+                Helpers.Call(form, "projectNewMI_Click", null, EventArgs.Empty);
+                var tree = Helpers.Field<Editor.ProjectTreeView>(form, "projectTV");
+                Assert.IsType<UseCaseProject>(Assert.Single(tree.Nodes));
+            }
+        }
+
+        [Fact]
+        public void ModelsActorsAndUseCasesAreAddedSortedAndRemoved()
+        {
+            UseCaseProject project;
+            UseCaseModel model;
+            UseCase useCase = Helpers.NewUseCase(out project, out model);
+            project.CreateSubItem(new UseCaseModelArguments("A Model"));
+            Actor actor = (Actor)model.CreateSubItem(new ActorArguments("Clerk"));
+            model.CreateSubItem(new UseCaseArguments("Buy"));
+
+            Assert.Equal("A Model", project[0].ItemName);
+            Assert.Equal(new[] { "Buy", "New Use Case", "Clerk" }, new[] { model[0].ItemName, model[1].ItemName, model[2].ItemName });
+
+            model.Remove(actor);
+            model.Remove(useCase);
+            project.Remove(model);
+            Assert.Equal(1, model.ItemCount);
+            Assert.Equal(1, project.ItemCount);
+        }
+
+        [Fact]
+        public void RightClickDialogsRename()
+        {
+            UseCaseProject project;
+            UseCaseModel model;
+            UseCase useCase = Helpers.NewUseCase(out project, out model);
+            Actor actor = (Actor)model.CreateSubItem(new ActorArguments("New Actor"));
+
+            var modelForm = new ModelForm(model);
+            Helpers.Field<TextBox>(modelForm, "nameTB").Text = " Shop ";
+            Helpers.Call(modelForm, "confirmBN_Click", null, EventArgs.Empty);
+            var useCaseForm = new UseCaseForm(useCase);
+            Helpers.Field<TextBox>(useCaseForm, "nameTB").Text = "Buy";
+            Helpers.Call(useCaseForm, "confirmBN_Click", null, EventArgs.Empty);
+            var actorForm = new ActorForm(actor);
+            Helpers.Field<TextBox>(actorForm, "nameTB").Text = "Clerk";
+            Helpers.Field<TextBox>(actorForm, "goalsTB").Text = "Sell";
+            Helpers.Call(actorForm, "confirmBN_Click", null, EventArgs.Empty);
+
+            Assert.Equal("Shop", model.ItemName);
+            Assert.Equal("Buy", useCase.ItemName);
+            Assert.Equal("Clerk", actor.ItemName);
+            Assert.Equal("Sell", actor.Goals);
+        }
+
+        [Fact]
+        public void DocumentOpensInATabAndTheSectionsListFollowsIt()
+        {
+            UseCaseDocument document = Helpers.NewDocument();
+            using (var tab = new DocumentTabPage(document))
+            using (var sections = new SectionsListBox())
+            {
+                sections.Document = tab.Document;
+                Assert.Equal(new[] { "Actors", "Main Flow", "Alternative Flows", "Subflows" }, Texts(sections));
+
+                document.ExecuteCommand(new Editor.Commands.Document.UseCase.AddMainFlow(document));
+                Assert.Equal("M1. New Main Flow", sections.Items[2].ToString());
+                Assert.Equal(document.RowCount, tab.View.RowCount);
+            }
+        }
+
+        [Fact]
+        public void DescriptionItemsGiveAttributeSectionsWithAParagraph()
+        {
+            UseCaseProject project = new UseCaseProject("P");
+            project.DescriptionItems.Add(new DescriptionItem("Goal"));
+            UseCaseModel model = (UseCaseModel)project.CreateSubItem(new UseCaseModelArguments("M"));
+            UseCaseDocument document = ((UseCase)model.CreateSubItem(new UseCaseArguments("U"))).Document;
+
+            int goal = document.FindSection(ESectionType.Attribute);
+            Assert.Equal("Goal", document[goal].ToString());
+            Assert.IsType<Paragraph>(document[goal + 1]);
+            Assert.True(goal < document.FindSection(ESectionType.MainFlow));
+        }
+
+        private static string[] Texts(ListBox listBox)
+        {
+            string[] texts = new string[listBox.Items.Count];
+            for (int i = 0; i < texts.Length; i++)
+                texts[i] = listBox.Items[i].ToString();
+            return texts;
+        }
+    }
+}
