@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Editor;
 using Editor.Project;
 using Editor.Document;
+using Editor.Text;
 using Editor.Text.UseCase;
 using Editor.Document.UseCase;
 using Editor.Commands.Document.UseCase;
@@ -418,8 +419,52 @@ namespace UseCaseTool
         }
       }
     }
+    /// <summary>
+    /// Changes the variation and case of the actor or dictionary word the caret stands in, or of
+    /// the one just before the caret; the caret then goes after it.
+    /// </summary>
     private void changeVariationTSB_Click( object sender, EventArgs e )
     {
+      DocumentTabPage tabPage;
+      IDocumentRow row;
+      int caret, glyphIndex, glyphStart, glyphEnd;
+      IVariableGlyph glyph;
+      InsertVariationForm variationForm;
+
+      if ( this.project == null )
+        return;
+      tabPage = this.documentTC.SelectedTab as DocumentTabPage;
+      if ( tabPage == null )
+        return;
+
+      row = tabPage.Document[tabPage.Document.Selection.EndRow];
+      caret = tabPage.Document.Selection.EndIndex;
+      glyphIndex = row.Text.GetVirtualIndex( caret, out glyphStart, out glyphEnd );
+      if ( glyphIndex >= 0 && caret == glyphStart )
+      {
+        glyphIndex--;
+        if ( glyphIndex >= 0 )
+          glyphStart -= row.Text[glyphIndex].CharacterLength;
+      }
+      if ( glyphIndex < 0 )
+        return;
+
+      glyph = row.Text[glyphIndex] as IVariableGlyph;
+      if ( glyph is ActorGlyph )
+        variationForm = new InsertVariationForm( ( glyph as ActorGlyph ).Actor );
+      else if ( glyph is DefinitionGlyph )
+        variationForm = new InsertVariationForm( ( glyph as DefinitionGlyph ).DictionaryWord );
+      else
+        return;
+
+      if ( variationForm.ShowDialog() == DialogResult.OK )
+      {
+        glyph.ChangeVariation( variationForm.VariationIndex, variationForm.VariationGroup );
+        caret = glyphStart + row.Text[glyphIndex].CharacterLength;
+        tabPage.Document.Selection.Change( tabPage.Document.Selection.EndRow, caret,
+          tabPage.Document.Selection.EndRow, caret );
+        tabPage.View.PlaceCaret( Int32.MaxValue );
+      }
     }
     /// <summary>
     /// An assigned actor carries no variation, which is shown by index -1 and EVariationGroup.None.
@@ -456,7 +501,7 @@ namespace UseCaseTool
       UseCaseDocument document;
       Actors actors;
       int index;
-      AssignActorForm actorForm;
+      DeleteActorForm actorForm;
       DialogResult result;
 
       if ( this.project == null )
@@ -472,14 +517,13 @@ namespace UseCaseTool
         actors = document[index] as Actors;
         if ( actors != null )
         {
-          actorForm = new AssignActorForm( tabPage.Document.Model );
+          actorForm = new DeleteActorForm( actors );
           result = actorForm.ShowDialog();
           if ( result == DialogResult.OK )
           {
             tabPage = this.documentTC.SelectedTab as DocumentTabPage;
-            tabPage.Document.ExecuteCommand( new AssignActor( tabPage.Document,
-              new ActorGlyph( actorForm.Actor, -1,
-                EVariationGroup.None ) ) );
+            tabPage.Document.ExecuteCommand( new DeleteActor( tabPage.Document,
+              actorForm.ActorGlyph ) );
           }
           break;
         }

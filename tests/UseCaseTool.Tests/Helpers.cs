@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Windows.Forms;
 using Editor.Document;
 using Editor.Project;
 
@@ -36,9 +37,37 @@ namespace UseCaseTool.Tests
                 .Invoke(target, arguments);
         }
 
+        /// <summary>
+        /// Answers the next dialog of type T once its modal loop shows it.
+        /// </summary>
+        public static Timer WhenShown<T>(Action<T> answer) where T : Form
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is T && form.Visible)
+                    {
+                        timer.Stop();
+                        answer((T)form);
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
         public static T Field<T>(object target, string field)
         {
-            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        public static void SetField(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
         }
     }
 }

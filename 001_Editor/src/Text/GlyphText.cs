@@ -350,8 +350,17 @@ namespace Editor.Text
             }
         }
 
+        /// <summary>
+        /// A glyph whose text changed may have changed its length, so the character length is
+        /// summed again and the cached string is dropped.
+        /// </summary>
         private void OnGlyphChanged(object sender, EventArgs eventArgs)
         {
+            this.characterLength = 0;
+            for (int i = 0; i < this.glyphBuffer.Length; i++)
+                this.characterLength += this.glyphBuffer[i].CharacterLength;
+
+            this.characters = String.Empty;
             this.ObjectChangedEvent(this, EventArgs.Empty);
         }
     }

@@ -27,6 +27,9 @@ namespace Editor.Text.UseCase
         public bool Changing {
             get { throw new NotImplementedException(); }
         }
+        public DictionaryWord DictionaryWord {
+            get { return dictionaryWord; }
+        }
         public int VariationIndex {
             get { return variationIndex; }
             set { ChangeVariation(value, variationGroup); }
