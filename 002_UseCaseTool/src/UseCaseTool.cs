@@ -48,8 +48,42 @@ namespace UseCaseTool
        this.project = new UseCaseProject( "New Project" );
        this.projectTV.Nodes.Add( this.project );
     }
+    /// <summary>
+    /// Asks about an unsaved project as New does, then loads the chosen file into a new project
+    /// that takes the old one's place in the tree. A file that does not load leaves the tree as
+    /// it was.
+    /// </summary>
     private void projectOpenMI_Click( object sender, EventArgs e )
     {
+      DialogResult result;
+      OpenFileDialog dialog;
+      UseCaseProject opened;
+
+      if ( this.project != null && project.Saved == false )
+      {
+        result = MessageBox.Show( "Save project?", "Question",
+                MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question );
+        if ( result == DialogResult.Cancel )
+          return;
+        if ( result == DialogResult.Yes )
+          this.project.Save( Arguments.Empty );
+      }
+
+      dialog = new OpenFileDialog();
+      dialog.Filter = "Project files (*.xml)|*.xml|All files (*.*)|*.*";
+      if ( dialog.ShowDialog() != DialogResult.OK )
+        return;
+
+      opened = new UseCaseProject( "New Project" );
+      if ( opened.Load( new XmlArguments( dialog.FileName ) ) == false )
+      {
+        MessageBox.Show( "The file is not a project", "Warning",
+           MessageBoxButtons.OK, MessageBoxIcon.Warning );
+        return;
+      }
+      this.projectTV.Nodes.Clear();
+      this.project = opened;
+      this.projectTV.Nodes.Add( this.project );
     }
     private void projectSaveMI_Click( object sender, EventArgs e )
     {

@@ -1,9 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
 
 using Editor.Commands;
 using Editor.Document.UseCase;
+using Editor.Numbering;
 using Editor.Project;
+using Editor.Text;
+using Editor.Text.UseCase;
 
 namespace Editor.Document
 {
@@ -204,12 +209,212 @@ namespace Editor.Document
             this.commandManager.Undo();
         }
 
+        /// <summary>
+        /// Replaces the rows with those of the row elements under parent, as WriteRows wrote them.
+        /// The Alternative Flows section is filled last, so that each alternative flow finds the
+        /// step it refers to already built. Returns false on a row or glyph it does not know.
+        /// </summary>
+        internal bool ReadRows(XmlElement parent)
+        {
+            Dictionary<string, StepRow> steps = new Dictionary<string, StepRow>();
+            List<KeyValuePair<TemplateRow, XmlElement>> later = new List<KeyValuePair<TemplateRow, XmlElement>>();
+
+            this.sections.Clear();
+            RecacheRows();
+            foreach (XmlElement element in parent.SelectNodes("row"))
+            {
+                if (ReadRow(element, null, steps, later) == null)
+                    return false;
+            }
+            foreach (KeyValuePair<TemplateRow, XmlElement> pair in later)
+            {
+                if (ReadRow(pair.Value, pair.Key, steps, null) == null)
+                    return false;
+            }
+            RecacheRows();
+            return true;
+        }
+
+        /// <summary>
+        /// Writes each section with its rows as nested row elements: the row's kind and row index,
+        /// its text and, for a flow, its numbering label and, for an alternative flow, the row
+        /// index of its step.
+        /// </summary>
+        internal void WriteRows(XmlElement parent)
+        {
+            foreach (TemplateRow section in this.sections)
+                WriteRow(parent, section);
+        }
+
         private TemplateRow AddSection(string name, ESectionType sectionType)
         {
             DocumentSection section = new DocumentSection(name, sectionType);
             section.Document = this;
             this.sections.Add(section);
             return section;
+        }
+
+        private TemplateRow ReadRow(XmlElement element, TemplateRow parent, Dictionary<string, StepRow> steps,
+            List<KeyValuePair<TemplateRow, XmlElement>> later)
+        {
+            TemplateRow row;
+            StepRow step;
+            string label = element.GetAttribute("label");
+
+            switch (element.GetAttribute("kind"))
+            {
+                case "DocumentSection":
+                    row = new DocumentSection(element.GetAttribute("name"),
+                        (ESectionType)Enum.Parse(typeof(ESectionType), element.GetAttribute("type")));
+                    break;
+                case "Actors":
+                    row = new Actors();
+                    break;
+                case "Paragraph":
+                    row = new Paragraph();
+                    break;
+                case "MainFlow":
+                    row = new MainFlow(new DefaultNumbering(label), String.Empty);
+                    break;
+                case "AlternativeFlow":
+                    if (!steps.TryGetValue(element.GetAttribute("step"), out step))
+                        return null;
+                    row = new AlternativeFlow(new DefaultNumbering(label), String.Empty, step);
+                    break;
+                case "StepRow":
+                    step = new StepRow(new DefaultNumbering());
+                    steps[element.GetAttribute("id")] = step;
+                    row = step;
+                    break;
+                default:
+                    return null;
+            }
+
+            if (!(row is DocumentSection))
+                row.Text = ReadText(element, steps);
+            if (parent == null)
+            {
+                row.Document = this;
+                this.sections.Add(row);
+            }
+            else
+                parent.Add(row);
+
+            DocumentSection section = row as DocumentSection;
+            foreach (XmlElement child in element.SelectNodes("row"))
+            {
+                if (later != null && section != null && section.Type == ESectionType.AlternativeFlow)
+                    later.Add(new KeyValuePair<TemplateRow, XmlElement>(row, child));
+                else if (ReadRow(child, row, steps, later) == null)
+                    return null;
+            }
+            return row;
+        }
+
+        /// <summary>
+        /// Builds a text from chars, actor, word and step elements; actors are found by their place
+        /// among the model's saved actors, words by their place in the dictionary.
+        /// </summary>
+        private IText ReadText(XmlElement element, Dictionary<string, StepRow> steps)
+        {
+            List<Actor> actors = this.model.SavedActors();
+            List<Glyph> glyphs = new List<Glyph>();
+            StepRow step;
+
+            foreach (XmlElement child in element.ChildNodes.OfType<XmlElement>())
+            {
+                if (child.Name == "chars")
+                {
+                    short style = short.Parse(child.GetAttribute("style"));
+                    foreach (char character in child.GetAttribute("text"))
+                        glyphs.Add(new CharacterGlyph(character, style));
+                }
+                else if (child.Name == "actor")
+                    glyphs.Add(new ActorGlyph(actors[int.Parse(child.GetAttribute("ref"))],
+                        int.Parse(child.GetAttribute("index")), ReadGroup(child)));
+                else if (child.Name == "word")
+                    glyphs.Add(new DefinitionGlyph(this.Project.DictionaryWords[int.Parse(child.GetAttribute("ref"))],
+                        int.Parse(child.GetAttribute("index")), ReadGroup(child)));
+                else if (child.Name == "step" && steps.TryGetValue(child.GetAttribute("ref"), out step))
+                    glyphs.Add(new StepGlyph(step));
+            }
+            return new GlyphText(glyphs.ToArray());
+        }
+
+        private static EVariationGroup ReadGroup(XmlElement element)
+        {
+            return (EVariationGroup)Enum.Parse(typeof(EVariationGroup), element.GetAttribute("group"));
+        }
+
+        private void WriteRow(XmlElement parent, TemplateRow row)
+        {
+            XmlElement element = XmlArguments.AddChild(parent, "row");
+            element.SetAttribute("kind", row.GetType().Name);
+            element.SetAttribute("id", IndexOf(row).ToString());
+
+            DocumentSection section = row as DocumentSection;
+            if (section != null)
+            {
+                element.SetAttribute("name", section.ToString());
+                element.SetAttribute("type", section.Type.ToString());
+            }
+            else
+                WriteText(element, row.Text);
+            if (row is Flow)
+                element.SetAttribute("label", ((Flow)row).Numbering.Label);
+            if (row is AlternativeFlow)
+                element.SetAttribute("step", IndexOf(((AlternativeFlow)row).Step).ToString());
+
+            for (int i = 0; i < row.ItemCount; i++)
+                WriteRow(element, row[i]);
+        }
+
+        /// <summary>
+        /// Writes runs of characters of one style as chars elements, and each actor, dictionary
+        /// word and step link glyph as an element of its own.
+        /// </summary>
+        private void WriteText(XmlElement parent, IText text)
+        {
+            List<Actor> actors = this.model.SavedActors();
+            XmlElement chars = null;
+
+            for (int i = 0; i < text.VirtualLength; i++)
+            {
+                Glyph glyph = text[i];
+                XmlElement element = null;
+
+                if (glyph is CharacterGlyph)
+                {
+                    if (chars == null || chars.GetAttribute("style") != glyph.Style.ToString())
+                    {
+                        chars = XmlArguments.AddChild(parent, "chars");
+                        chars.SetAttribute("style", glyph.Style.ToString());
+                    }
+                    chars.SetAttribute("text", chars.GetAttribute("text") + glyph.ToString());
+                    continue;
+                }
+                chars = null;
+
+                if (glyph is ActorGlyph)
+                {
+                    element = XmlArguments.AddChild(parent, "actor");
+                    element.SetAttribute("ref", actors.IndexOf(((ActorGlyph)glyph).Actor).ToString());
+                }
+                else if (glyph is DefinitionGlyph)
+                {
+                    element = XmlArguments.AddChild(parent, "word");
+                    element.SetAttribute("ref", this.Project.DictionaryWords.IndexOf(((DefinitionGlyph)glyph).DictionaryWord).ToString());
+                }
+                else if (glyph is StepGlyph)
+                    XmlArguments.AddChild(parent, "step").SetAttribute("ref", IndexOf(((StepGlyph)glyph).Step).ToString());
+
+                IVariableGlyph variable = glyph as IVariableGlyph;
+                if (element != null && variable != null)
+                {
+                    element.SetAttribute("index", variable.VariationIndex.ToString());
+                    element.SetAttribute("group", variable.VariationGroup.ToString());
+                }
+            }
         }
 
         private void ObjectChangedEvent(object sender, EventArgs eventArgs)

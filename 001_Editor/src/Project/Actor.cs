@@ -196,9 +196,19 @@ namespace Editor.Project
         public void InsertRange(int index, IProjectItem[] items) {
             throw new NotImplementedException();
         }
+        /// <summary>
+        /// Reads the name, goals, description and variations from the actor element handed on.
+        /// </summary>
         public bool Load(Arguments arguments) {
             // ISaveable
-            throw new NotImplementedException();
+            XmlArguments xmlArguments = arguments as XmlArguments;
+            if (xmlArguments == null || xmlArguments.Element == null) return false;
+            ItemName = xmlArguments.Element.GetAttribute("name");
+            goals = xmlArguments.Element.GetAttribute("goals");
+            description = xmlArguments.Element.GetAttribute("description");
+            Variations = XmlArguments.ReadVariations(xmlArguments.Element);
+            saved = true;
+            return true;
         }
         public bool Remove(IProjectItem item) {
             throw new NotImplementedException();
@@ -211,7 +221,14 @@ namespace Editor.Project
         }
         public bool Save(Arguments arguments) {
             // ISaveable
-            throw new NotImplementedException();
+            XmlArguments xmlArguments = arguments as XmlArguments;
+            if (xmlArguments == null || xmlArguments.Element == null) return false;
+            xmlArguments.Element.SetAttribute("name", ItemName);
+            xmlArguments.Element.SetAttribute("goals", goals ?? String.Empty);
+            xmlArguments.Element.SetAttribute("description", description ?? String.Empty);
+            XmlArguments.WriteVariations(xmlArguments.Element, variations);
+            saved = true;
+            return true;
         }
         
         public override string ToString() {

@@ -72,14 +72,32 @@ namespace Editor.Project
       throw new ArgumentOutOfRangeException("index");
     }
 
+    /// <summary>
+    /// Reads the name and the document's rows from the use case element handed on.
+    /// </summary>
     public bool Load(Arguments arguments)
     {
-      return false;
+      XmlArguments xmlArguments = arguments as XmlArguments;
+      if (xmlArguments == null || xmlArguments.Element == null)
+        return false;
+
+      ItemName = xmlArguments.Element.GetAttribute("name");
+      if (!document.ReadRows(xmlArguments.Element))
+        return false;
+      saved = true;
+      return true;
     }
 
     public bool Save(Arguments arguments)
     {
-      return false;
+      XmlArguments xmlArguments = arguments as XmlArguments;
+      if (xmlArguments == null || xmlArguments.Element == null)
+        return false;
+
+      xmlArguments.Element.SetAttribute("name", ItemName);
+      document.WriteRows(xmlArguments.Element);
+      saved = true;
+      return true;
     }
   }
 }

@@ -1,3 +1,9 @@
+using System;
+using System.Windows.Forms;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
+
 namespace Editor.Project
 {
   public sealed partial class UseCaseModel
@@ -14,14 +20,61 @@ namespace Editor.Project
         RemoveAt(index);
     }
 
+    /// <summary>
+    /// The actors in the order they are saved: sorted by name the way Insert sorts them, equal
+    /// names kept in their order, so loading them one by one gives the same order and a saved
+    /// actor can be found again by its position.
+    /// </summary>
+    internal List<Actor> SavedActors()
+    {
+      List<Actor> actors = new List<Actor>();
+      foreach (TreeNode node in Nodes)
+        if (node is Actor)
+          actors.Add(node as Actor);
+      return actors.OrderBy(actor => actor.ItemName, StringComparer.CurrentCulture).ToList();
+    }
+
+    /// <summary>
+    /// Reads the name, then each actor and use case element handed on, in that order.
+    /// </summary>
     public bool Load(Arguments arguments)
     {
-      return false;
+      XmlArguments xmlArguments = arguments as XmlArguments;
+      if (xmlArguments == null || xmlArguments.Element == null)
+        return false;
+
+      ItemName = xmlArguments.Element.GetAttribute("name");
+      foreach (XmlElement element in xmlArguments.Element.ChildNodes.OfType<XmlElement>())
+      {
+        IProjectItem item;
+        if (element.Name == "actor")
+          item = CreateSubItem(new ActorArguments(element.GetAttribute("name")));
+        else if (element.Name == "useCase")
+          item = CreateSubItem(new UseCaseArguments(element.GetAttribute("name")));
+        else
+          return false;
+        if (!item.Load(new XmlArguments(element)))
+          return false;
+      }
+      saved = true;
+      return true;
     }
 
     public bool Save(Arguments arguments)
     {
-      return false;
+      XmlArguments xmlArguments = arguments as XmlArguments;
+      if (xmlArguments == null || xmlArguments.Element == null)
+        return false;
+
+      xmlArguments.Element.SetAttribute("name", ItemName);
+      foreach (Actor actor in SavedActors())
+        if (!actor.Save(new XmlArguments(XmlArguments.AddChild(xmlArguments.Element, "actor"))))
+          return false;
+      foreach (TreeNode node in Nodes)
+        if (node is UseCase && !(node as UseCase).Save(new XmlArguments(XmlArguments.AddChild(xmlArguments.Element, "useCase"))))
+          return false;
+      saved = true;
+      return true;
     }
   }
 }

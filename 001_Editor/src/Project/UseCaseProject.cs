@@ -1,6 +1,12 @@
 using System;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Text;
 using System.Windows.Forms;
+using System.Xml;
 using Editor.Collections;
 using Editor.Text;
 
@@ -14,6 +20,9 @@ namespace Editor.Project {
 
         /// <summary>The description of the use case project.</summary>
         private String description;
+
+        /// <summary>The file the project was opened from, or null.</summary>
+        private String fileName;
 
         /// <summary>The BindingList of DescriptionItems.</summary>
         private System.ComponentModel.BindingList<DescriptionItem> descriptionItems;
@@ -294,11 +303,47 @@ namespace Editor.Project {
             for (int i = 0; i < items.Length; ++i) this.Insert(index + i, items[i]);
         }
 
-        /// <summary>Loads the project.</summary>
+        /// <summary>Loads the project from the file of XmlArguments, as Save wrote it.</summary>
         /// <param name="arguments">Where to load the project from.</param>
         /// <returns>True if the project was loaded, false otherwise.</returns>
         public bool Load(Arguments arguments) {
-            return false;
+            XmlArguments xmlArguments = arguments as XmlArguments;
+            if (xmlArguments == null || xmlArguments.FileName == null) return false;
+
+            try {
+                XmlDocument document = new XmlDocument();
+                document.Load(xmlArguments.FileName);
+                XmlElement root = document.DocumentElement;
+                if (root.Name != "project") return false;
+
+                this.ItemName = root.GetAttribute("name");
+                description = root.GetAttribute("description");
+                string properties = root.GetAttribute("modelProperties");
+                for (int i = 0; i < modelProperties.Length && i < properties.Length; ++i) modelProperties[i] = properties[i] == '1';
+
+                foreach (XmlElement element in root.ChildNodes.OfType<XmlElement>()) {
+                    if (element.Name == "descriptionItem") descriptionItems.Add(new DescriptionItem(element.GetAttribute("name")));
+                    else if (element.Name == "specialStep") specialSteps.Add(new SpecialStep(element.GetAttribute("name")));
+                    else if (element.Name == "word") {
+                        DictionaryWord word = new DictionaryWord(element.GetAttribute("name"), element.GetAttribute("definition"));
+                        word.Variations = XmlArguments.ReadVariations(element);
+                        dictionaryWords.Add(word);
+                    }
+                    else if (element.Name == "style") LoadStyle(element);
+                    else if (element.Name == "model") {
+                        if (!CreateSubItem(new UseCaseModelArguments(element.GetAttribute("name"))).Load(new XmlArguments(element))) return false;
+                    }
+                    else return false;
+                }
+            }
+            catch (Exception exception) when (exception is XmlException || exception is IOException || exception is UnauthorizedAccessException ||
+                                              exception is FormatException || exception is OverflowException || exception is ArgumentException) {
+                return false;
+            }
+
+            fileName = xmlArguments.FileName;
+            saved = true;
+            return true;
         }
 
         /// <summary>Removes the item from the IList.</summary>
@@ -340,11 +385,82 @@ namespace Editor.Project {
             for (int i = 0; i < length; ++i) this.RemoveAt(index);
         }
 
-        /// <summary>Saves the project.</summary>
+        /// <summary>Saves the whole project to one XML file: the file of XmlArguments, else the
+        /// file the project was opened from, else "name.xml" in the working folder.</summary>
         /// <param name="arguments">Where to save the project to.</param>
         /// <returns>True if the project was saved, false otherwise.</returns>
         public bool Save(Arguments arguments) {
-            return false;
+            XmlArguments xmlArguments = arguments as XmlArguments;
+            String target = xmlArguments != null && xmlArguments.FileName != null ? xmlArguments.FileName : fileName;
+            if (target == null) target = this.ItemName + ".xml";
+
+            XmlDocument document = new XmlDocument();
+            XmlElement root = (XmlElement)document.AppendChild(document.CreateElement("project"));
+            root.SetAttribute("name", this.ItemName);
+            root.SetAttribute("description", description);
+            StringBuilder properties = new StringBuilder();
+            foreach (bool property in modelProperties) properties.Append(property ? '1' : '0');
+            root.SetAttribute("modelProperties", properties.ToString());
+
+            foreach (DescriptionItem item in descriptionItems) XmlArguments.AddChild(root, "descriptionItem").SetAttribute("name", item.Name);
+            foreach (SpecialStep step in specialSteps) XmlArguments.AddChild(root, "specialStep").SetAttribute("name", step.Name);
+            foreach (DictionaryWord word in dictionaryWords) {
+                XmlElement element = XmlArguments.AddChild(root, "word");
+                element.SetAttribute("name", word.Name);
+                element.SetAttribute("definition", word.Definition);
+                XmlArguments.WriteVariations(element, word.Variations);
+            }
+            foreach (short index in styleTable) SaveStyle(XmlArguments.AddChild(root, "style"), index);
+            foreach (TreeNode node in this.Nodes) {
+                IProjectItem item = node as IProjectItem;
+                if (item != null && !item.Save(new XmlArguments(XmlArguments.AddChild(root, "model")))) return false;
+            }
+
+            try {
+                document.Save(target);
+            }
+            catch (Exception exception) when (exception is IOException || exception is UnauthorizedAccessException ||
+                                              exception is ArgumentException || exception is NotSupportedException) {
+                return false;
+            }
+
+            saved = true;
+            return true;
+        }
+
+        /// <summary>Puts the style of a style element into the table: a default style is edited
+        /// in place, a custom one is added at its index.</summary>
+        /// <param name="element">The style element.</param>
+        private void LoadStyle(XmlElement element) {
+            short index = short.Parse(element.GetAttribute("index"));
+            IStyle style = styleTable.IsDefault(index) ? styleTable[index] : new Style();
+            style.Name = element.GetAttribute("name");
+            style.FontFamily = new FontFamily(element.GetAttribute("font"));
+            style.Size = float.Parse(element.GetAttribute("size"), CultureInfo.InvariantCulture);
+            style.Bold = element.GetAttribute("bold") == "1";
+            style.Italic = element.GetAttribute("italic") == "1";
+            style.Strikeout = element.GetAttribute("strikeout") == "1";
+            style.Underline = element.GetAttribute("underline") == "1";
+            style.TextColor = Color.FromArgb(int.Parse(element.GetAttribute("textColor")));
+            style.BackColor = Color.FromArgb(int.Parse(element.GetAttribute("backColor")));
+            if (!styleTable.IsDefault(index)) styleTable.Add(index, style);
+        }
+
+        /// <summary>Writes the style at index into a style element.</summary>
+        /// <param name="element">The style element.</param>
+        /// <param name="index">The index of the style in the table.</param>
+        private void SaveStyle(XmlElement element, short index) {
+            IStyle style = styleTable[index];
+            element.SetAttribute("index", index.ToString());
+            element.SetAttribute("name", style.Name);
+            element.SetAttribute("font", style.FontFamily.Name);
+            element.SetAttribute("size", style.Size.ToString(CultureInfo.InvariantCulture));
+            element.SetAttribute("bold", style.Bold ? "1" : "0");
+            element.SetAttribute("italic", style.Italic ? "1" : "0");
+            element.SetAttribute("strikeout", style.Strikeout ? "1" : "0");
+            element.SetAttribute("underline", style.Underline ? "1" : "0");
+            element.SetAttribute("textColor", style.TextColor.ToArgb().ToString());
+            element.SetAttribute("backColor", style.BackColor.ToArgb().ToString());
         }
         #endregion // Methods
 

@@ -720,12 +720,20 @@ namespace UseCaseTool.Forms
         /// <summary>
         /// Commits the General tab on every close, whatever the dialog result. A blank or
         /// whitespace-only name keeps the old name, but the description is always overwritten, so
-        /// an empty box clears it. Saved is not changed here.
+        /// an empty box clears it. A changed name or description marks the project unsaved.
         /// </summary>
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
-            if (projectNameTB.Text.Trim() != string.Empty) project.ItemName = projectNameTB.Text.Trim();
-            project.Description = projectDescriptionTB.Text.Trim();
+            if (projectNameTB.Text.Trim() != string.Empty && projectNameTB.Text.Trim() != project.ItemName)
+            {
+                project.ItemName = projectNameTB.Text.Trim();
+                project.Saved = false;
+            }
+            if (projectDescriptionTB.Text.Trim() != project.Description)
+            {
+                project.Description = projectDescriptionTB.Text.Trim();
+                project.Saved = false;
+            }
             base.OnClosing (e);
         }
 
@@ -734,9 +742,10 @@ namespace UseCaseTool.Forms
             // Whitespace-only input is ignored, and the name is trimmed before it is stored.
             if (specialStepTB.Text.Trim() == string.Empty) return;
             // The list box updates only if the SpecialSteps collection raises list-change
-            // notifications. This handler does not mark the project unsaved.
+            // notifications.
             project.SpecialSteps.Add(new SpecialStep(specialStepTB.Text.Trim()));
             specialStepTB.Text = string.Empty;
+            project.Saved = false;
         }
 
         private void changeStepBN_Click(object sender, System.EventArgs e)
@@ -753,6 +762,7 @@ namespace UseCaseTool.Forms
                 // old text until its binding refreshes.
                 step.Name = specialStepTB.Text.Trim();
                 specialStepTB.Text = string.Empty;
+                project.Saved = false;
             }
         }
 
@@ -762,6 +772,7 @@ namespace UseCaseTool.Forms
             // The list box index is used directly as the collection index, which is valid only
             // while the box is bound to this same collection in the same order.
             project.SpecialSteps.RemoveAt(specialStepsLB.SelectedIndex);
+            project.Saved = false;
         }
 
         /// <summary>
@@ -778,9 +789,10 @@ namespace UseCaseTool.Forms
         private void addDescrItemBN_Click(object sender, System.EventArgs e)
         {
             if (descriptionItemTB.Text.Trim() == string.Empty) return;
-            // Same rules as special steps: trimmed, non-blank, and no unsaved flag set.
+            // Same rules as special steps: trimmed and non-blank.
             project.DescriptionItems.Add(new DescriptionItem(descriptionItemTB.Text.Trim()));
             descriptionItemTB.Text = string.Empty;
+            project.Saved = false;
         }
 
         private void changeDescrItemBN_Click(object sender, System.EventArgs e)
@@ -793,6 +805,7 @@ namespace UseCaseTool.Forms
             {
                 item.Name = descriptionItemTB.Text.Trim();
                 descriptionItemTB.Text = string.Empty;
+                project.Saved = false;
             }
         }
   
@@ -801,6 +814,7 @@ namespace UseCaseTool.Forms
             if (descriptionItemsLB.SelectedIndex < 0) return;
             // The index maps directly to DescriptionItems through the data binding.
             project.DescriptionItems.RemoveAt(descriptionItemsLB.SelectedIndex);
+            project.Saved = false;
         }
 
         /// <summary>
@@ -840,7 +854,7 @@ namespace UseCaseTool.Forms
 
                     // Add the new element to the table
                     project.StyleTable.Add(DDD, style);
-                    // Adding a style marks the project unsaved, unlike the step and item list
+                    // Adding a style marks the project unsaved, like the step and item list
                     // edits.
                     project.Saved = false;
 
