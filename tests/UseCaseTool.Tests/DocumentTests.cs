@@ -102,7 +102,7 @@ namespace UseCaseTool.Tests
         }
 
         [Fact]
-        public void UndoAndRedoOfATypedRunRestoreTheText()
+        public void UndoAndRedoOfTypingBackspaceAndTypingOverRestoreTheText()
         {
             UseCaseDocument document = Helpers.NewDocument();
             document.ExecuteCommand(new AddMainFlow(document));
@@ -115,6 +115,20 @@ namespace UseCaseTool.Tests
             document.Redo();
             Assert.Equal("abc", document[step].Text.ToString());
             Assert.Equal(3, document.Selection.StartIndex);
+
+            document.ExecuteCommand(new RemoveChar(document));
+            document.Undo();
+            Assert.Equal("abc", document[step].Text.ToString());
+            document.Redo();
+            Assert.Equal("ab", document[step].Text.ToString());
+
+            document.Selection.Change(step, 0, step, 2);
+            document.ExecuteCommand(new StringReplaceText(document, "X"));
+            Type(document, "Y");
+            document.Undo();
+            Assert.Equal("ab", document[step].Text.ToString());
+            document.Redo();
+            Assert.Equal("XY", document[step].Text.ToString());
         }
 
         [Fact]

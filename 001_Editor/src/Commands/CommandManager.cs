@@ -53,7 +53,7 @@ namespace Editor.Commands
         public void Redo() {
             if (currentCommnad == commandHistory.Count - 1) return;
             IUndoableCommand nextCommand = commandHistory[currentCommnad + 1];
-            nextCommand.Execute();
+            nextCommand.Redo();
             currentCommnad++;
             // Undo and Redo clear LastCommand, so it only names a command just run through
             // ExecuteCommand.

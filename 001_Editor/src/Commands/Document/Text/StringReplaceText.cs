@@ -37,6 +37,8 @@ namespace Editor.Commands.Document.Text {
         public void AppendText(IText text) {
             if (this.virtualIndex == -1) return;
             inserted.InsertText(inserted.VirtualLength, text);
+            // Redo inserts the characters again, typed ones included.
+            this.characters += text.ToString();
         }
 
         /// <summary>Determines if the command can be appended.</summary>
@@ -81,6 +83,10 @@ namespace Editor.Commands.Document.Text {
 
         /// <summary>Redoes the command.</summary>
         public void Redo() {
+            // Undo left the caret after the restored text, so that text is selected again for
+            // Execute to take out.
+            int r = document.IndexOf(this.documentRow);
+            document.Selection.Change(r, this.charIndex, r, this.charIndex + this.removed.CharacterLength);
             this.charIndex   = -1;
             this.documentRow = null;
             this.virtualIndex = -1;

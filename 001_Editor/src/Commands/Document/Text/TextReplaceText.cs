@@ -82,6 +82,10 @@ namespace Editor.Commands.Document.Text {
 
         /// <summary>Redoes the command.</summary>
         public void Redo() {
+            // Undo left the caret after the restored text, so that text is selected again for
+            // Execute to take out.
+            int r = document.IndexOf(this.documentRow);
+            document.Selection.Change(r, this.charIndex, r, this.charIndex + this.removed.CharacterLength);
             this.charIndex = -1;
             this.documentRow = null;
             this.virtualIndex = -1;
