@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using System.Xml;
 using Editor.Collections;
 using Editor.Document.UseCase;
 
@@ -201,12 +202,12 @@ namespace Editor.Project
         /// </summary>
         public bool Load(Arguments arguments) {
             // ISaveable
-            XmlArguments xmlArguments = arguments as XmlArguments;
-            if (xmlArguments == null || xmlArguments.Element == null) return false;
-            ItemName = xmlArguments.Element.GetAttribute("name");
-            goals = xmlArguments.Element.GetAttribute("goals");
-            description = xmlArguments.Element.GetAttribute("description");
-            Variations = XmlArguments.ReadVariations(xmlArguments.Element);
+            XmlElement element = XmlArguments.ElementOf(arguments);
+            if (element == null) return false;
+            ItemName = element.GetAttribute("name");
+            goals = element.GetAttribute("goals");
+            description = element.GetAttribute("description");
+            Variations = XmlArguments.ReadVariations(element);
             saved = true;
             return true;
         }
@@ -221,12 +222,12 @@ namespace Editor.Project
         }
         public bool Save(Arguments arguments) {
             // ISaveable
-            XmlArguments xmlArguments = arguments as XmlArguments;
-            if (xmlArguments == null || xmlArguments.Element == null) return false;
-            xmlArguments.Element.SetAttribute("name", ItemName);
-            xmlArguments.Element.SetAttribute("goals", goals ?? String.Empty);
-            xmlArguments.Element.SetAttribute("description", description ?? String.Empty);
-            XmlArguments.WriteVariations(xmlArguments.Element, variations);
+            XmlElement element = XmlArguments.ElementOf(arguments);
+            if (element == null) return false;
+            element.SetAttribute("name", ItemName);
+            element.SetAttribute("goals", goals ?? String.Empty);
+            element.SetAttribute("description", description ?? String.Empty);
+            XmlArguments.WriteVariations(element, variations);
             saved = true;
             return true;
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Xml;
 
 namespace Editor.Project
 {
@@ -77,12 +78,12 @@ namespace Editor.Project
     /// </summary>
     public bool Load(Arguments arguments)
     {
-      XmlArguments xmlArguments = arguments as XmlArguments;
-      if (xmlArguments == null || xmlArguments.Element == null)
+      XmlElement element = XmlArguments.ElementOf(arguments);
+      if (element == null)
         return false;
 
-      ItemName = xmlArguments.Element.GetAttribute("name");
-      if (!document.ReadRows(xmlArguments.Element))
+      ItemName = element.GetAttribute("name");
+      if (!document.ReadRows(element))
         return false;
       saved = true;
       return true;
@@ -90,12 +91,12 @@ namespace Editor.Project
 
     public bool Save(Arguments arguments)
     {
-      XmlArguments xmlArguments = arguments as XmlArguments;
-      if (xmlArguments == null || xmlArguments.Element == null)
+      XmlElement element = XmlArguments.ElementOf(arguments);
+      if (element == null)
         return false;
 
-      xmlArguments.Element.SetAttribute("name", ItemName);
-      document.WriteRows(xmlArguments.Element);
+      element.SetAttribute("name", ItemName);
+      document.WriteRows(element);
       saved = true;
       return true;
     }

@@ -39,21 +39,21 @@ namespace Editor.Project
     /// </summary>
     public bool Load(Arguments arguments)
     {
-      XmlArguments xmlArguments = arguments as XmlArguments;
-      if (xmlArguments == null || xmlArguments.Element == null)
+      XmlElement element = XmlArguments.ElementOf(arguments);
+      if (element == null)
         return false;
 
-      ItemName = xmlArguments.Element.GetAttribute("name");
-      foreach (XmlElement element in xmlArguments.Element.ChildNodes.OfType<XmlElement>())
+      ItemName = element.GetAttribute("name");
+      foreach (XmlElement child in element.ChildNodes.OfType<XmlElement>())
       {
         IProjectItem item;
-        if (element.Name == "actor")
-          item = CreateSubItem(new ActorArguments(element.GetAttribute("name")));
-        else if (element.Name == "useCase")
-          item = CreateSubItem(new UseCaseArguments(element.GetAttribute("name")));
+        if (child.Name == "actor")
+          item = CreateSubItem(new ActorArguments(child.GetAttribute("name")));
+        else if (child.Name == "useCase")
+          item = CreateSubItem(new UseCaseArguments(child.GetAttribute("name")));
         else
           return false;
-        if (!item.Load(new XmlArguments(element)))
+        if (!item.Load(new XmlArguments(child)))
           return false;
       }
       saved = true;
@@ -62,16 +62,16 @@ namespace Editor.Project
 
     public bool Save(Arguments arguments)
     {
-      XmlArguments xmlArguments = arguments as XmlArguments;
-      if (xmlArguments == null || xmlArguments.Element == null)
+      XmlElement element = XmlArguments.ElementOf(arguments);
+      if (element == null)
         return false;
 
-      xmlArguments.Element.SetAttribute("name", ItemName);
+      element.SetAttribute("name", ItemName);
       foreach (Actor actor in SavedActors())
-        if (!actor.Save(new XmlArguments(XmlArguments.AddChild(xmlArguments.Element, "actor"))))
+        if (!actor.Save(new XmlArguments(XmlArguments.AddChild(element, "actor"))))
           return false;
       foreach (TreeNode node in Nodes)
-        if (node is UseCase && !(node as UseCase).Save(new XmlArguments(XmlArguments.AddChild(xmlArguments.Element, "useCase"))))
+        if (node is UseCase && !(node as UseCase).Save(new XmlArguments(XmlArguments.AddChild(element, "useCase"))))
           return false;
       saved = true;
       return true;

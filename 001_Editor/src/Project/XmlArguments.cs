@@ -33,6 +33,15 @@ namespace Editor.Project
         }
 
         /// <summary>
+        /// Returns the element that arguments hand on, or null when they hand on none.
+        /// </summary>
+        internal static XmlElement ElementOf(Arguments arguments)
+        {
+            XmlArguments xmlArguments = arguments as XmlArguments;
+            return xmlArguments == null ? null : xmlArguments.Element;
+        }
+
+        /// <summary>
         /// Appends a new element to parent and returns it.
         /// </summary>
         internal static XmlElement AddChild(XmlElement parent, string name)
