@@ -38,7 +38,7 @@ namespace UseCaseTool.Tests
         }
 
         /// <summary>
-        /// Answers the next dialog of type T once its modal loop shows it.
+        /// Answers the newest shown dialog of type T once a modal loop runs.
         /// </summary>
         public static Timer WhenShown<T>(Action<T> answer) where T : Form
         {
@@ -46,8 +46,9 @@ namespace UseCaseTool.Tests
             timer.Interval = 50;
             timer.Tick += (sender, e) =>
             {
-                foreach (Form form in Application.OpenForms)
+                for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
                 {
+                    Form form = Application.OpenForms[i];
                     if (form is T && form.Visible)
                     {
                         timer.Stop();
