@@ -81,18 +81,30 @@ namespace UseCaseTool.Tests
         }
 
         [Fact]
-        public void DocumentOpensInATabAndTheSectionsListFollowsIt()
+        public void DoubleClickOpensTheDocumentInOneTabAndTheSectionsListFollowsIt()
         {
-            UseCaseDocument document = Helpers.NewDocument();
-            using (var tab = new DocumentTabPage(document))
-            using (var sections = new SectionsListBox())
+            using (var form = new global::UseCaseTool.UseCaseTool())
             {
-                sections.Document = tab.Document;
+                Helpers.Call(form, "projectNewMI_Click", null, EventArgs.Empty);
+                UseCaseProject project = Helpers.Field<UseCaseProject>(form, "project");
+                UseCaseModel model = (UseCaseModel)project.CreateSubItem(new UseCaseModelArguments("M"));
+                UseCase first = (UseCase)model.CreateSubItem(new UseCaseArguments("A"));
+                UseCase second = (UseCase)model.CreateSubItem(new UseCaseArguments("B"));
+                TabControl tabs = Helpers.Field<TabControl>(form, "documentTC");
+                SectionsListBox sections = Helpers.Field<SectionsListBox>(form, "sectionsIndexSLB");
+
+                foreach (UseCase useCase in new[] { first, second, first })
+                    Helpers.Call(form, "projectTV_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(useCase, MouseButtons.Left, 2, 0, 0));
+
+                Assert.Equal(2, tabs.TabPages.Count);
+                Assert.Same(first.Document, ((DocumentTabPage)tabs.SelectedTab).Document);
+                Helpers.Call(form, "documentTC_Selected", null, new TabControlEventArgs(tabs.SelectedTab, 0, TabControlAction.Selected));
+                Assert.Same(first.Document, sections.Document);
                 Assert.Equal(new[] { "Actors", "Main Flow", "Alternative Flows", "Subflows" }, Texts(sections));
 
-                document.ExecuteCommand(new Editor.Commands.Document.UseCase.AddMainFlow(document));
+                first.Document.ExecuteCommand(new Editor.Commands.Document.UseCase.AddMainFlow(first.Document));
                 Assert.Equal("M1. New Main Flow", sections.Items[2].ToString());
-                Assert.Equal(document.RowCount, tab.View.RowCount);
+                Assert.Equal(first.Document.RowCount, ((DocumentTabPage)tabs.SelectedTab).View.RowCount);
             }
         }
 
