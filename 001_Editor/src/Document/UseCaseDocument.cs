@@ -183,8 +183,8 @@ namespace Editor.Document
                 TemplateRow row = this.rows[i] as TemplateRow;
                 if (!treeRows.Contains(row))
                 {
-                    row.RowAdded -= new EventHandler(OnTreeRowAdded);
-                    row.RowRemoved -= new EventHandler(OnTreeRowRemoved);
+                    row.RowAdded -= new EventHandler(OnTreeChanged);
+                    row.RowRemoved -= new EventHandler(OnTreeChanged);
                     this.rows.RemoveAt(i);
                 }
             }
@@ -193,8 +193,8 @@ namespace Editor.Document
             {
                 if (i < this.rows.ItemCount && ReferenceEquals(this.rows[i], treeRows[i]))
                     continue;
-                treeRows[i].RowAdded += new EventHandler(OnTreeRowAdded);
-                treeRows[i].RowRemoved += new EventHandler(OnTreeRowRemoved);
+                treeRows[i].RowAdded += new EventHandler(OnTreeChanged);
+                treeRows[i].RowRemoved += new EventHandler(OnTreeChanged);
                 this.rows.Insert(i, treeRows[i]);
             }
         }
@@ -448,12 +448,10 @@ namespace Editor.Document
                 this.RowRemoved(sender, eventArgs);
         }
 
-        private void OnTreeRowAdded(object sender, EventArgs eventArgs)
-        {
-            RecacheRows();
-        }
-
-        private void OnTreeRowRemoved(object sender, EventArgs eventArgs)
+        /// <summary>
+        /// A row was added to or removed from the tree.
+        /// </summary>
+        private void OnTreeChanged(object sender, EventArgs eventArgs)
         {
             RecacheRows();
         }
