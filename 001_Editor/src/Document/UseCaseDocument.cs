@@ -219,16 +219,18 @@ namespace Editor.Document
             Dictionary<string, StepRow> steps = new Dictionary<string, StepRow>();
             List<KeyValuePair<TemplateRow, XmlElement>> later = new List<KeyValuePair<TemplateRow, XmlElement>>();
 
+            List<Actor> actors = this.model.SavedActors();
+
             this.sections.Clear();
             RecacheRows();
             foreach (XmlElement element in parent.SelectNodes("row"))
             {
-                if (ReadRow(element, null, steps, later) == null)
+                if (ReadRow(element, null, actors, steps, later) == null)
                     return false;
             }
             foreach (KeyValuePair<TemplateRow, XmlElement> pair in later)
             {
-                if (ReadRow(pair.Value, pair.Key, steps, null) == null)
+                if (ReadRow(pair.Value, pair.Key, actors, steps, null) == null)
                     return false;
             }
             RecacheRows();
@@ -242,8 +244,9 @@ namespace Editor.Document
         /// </summary>
         internal void WriteRows(XmlElement parent)
         {
+            List<Actor> actors = this.model.SavedActors();
             foreach (TemplateRow section in this.sections)
-                WriteRow(parent, section);
+                WriteRow(parent, section, actors);
         }
 
         private TemplateRow AddSection(string name, ESectionType sectionType)
@@ -254,8 +257,8 @@ namespace Editor.Document
             return section;
         }
 
-        private TemplateRow ReadRow(XmlElement element, TemplateRow parent, Dictionary<string, StepRow> steps,
-            List<KeyValuePair<TemplateRow, XmlElement>> later)
+        private TemplateRow ReadRow(XmlElement element, TemplateRow parent, List<Actor> actors,
+            Dictionary<string, StepRow> steps, List<KeyValuePair<TemplateRow, XmlElement>> later)
         {
             TemplateRow row;
             StepRow step;
@@ -291,7 +294,7 @@ namespace Editor.Document
             }
 
             if (!(row is DocumentSection))
-                row.Text = ReadText(element, steps);
+                row.Text = ReadText(element, actors, steps);
             if (parent == null)
             {
                 row.Document = this;
@@ -305,7 +308,7 @@ namespace Editor.Document
             {
                 if (later != null && section != null && section.Type == ESectionType.AlternativeFlow)
                     later.Add(new KeyValuePair<TemplateRow, XmlElement>(row, child));
-                else if (ReadRow(child, row, steps, later) == null)
+                else if (ReadRow(child, row, actors, steps, later) == null)
                     return null;
             }
             return row;
@@ -315,9 +318,8 @@ namespace Editor.Document
         /// Builds a text from chars, actor, word and step elements; actors are found by their place
         /// among the model's saved actors, words by their place in the dictionary.
         /// </summary>
-        private IText ReadText(XmlElement element, Dictionary<string, StepRow> steps)
+        private IText ReadText(XmlElement element, List<Actor> actors, Dictionary<string, StepRow> steps)
         {
-            List<Actor> actors = this.model.SavedActors();
             List<Glyph> glyphs = new List<Glyph>();
             StepRow step;
 
@@ -346,7 +348,7 @@ namespace Editor.Document
             return (EVariationGroup)Enum.Parse(typeof(EVariationGroup), element.GetAttribute("group"));
         }
 
-        private void WriteRow(XmlElement parent, TemplateRow row)
+        private void WriteRow(XmlElement parent, TemplateRow row, List<Actor> actors)
         {
             XmlElement element = XmlArguments.AddChild(parent, "row");
             element.SetAttribute("kind", row.GetType().Name);
@@ -359,23 +361,22 @@ namespace Editor.Document
                 element.SetAttribute("type", section.Type.ToString());
             }
             else
-                WriteText(element, row.Text);
+                WriteText(element, row.Text, actors);
             if (row is Flow)
                 element.SetAttribute("label", ((Flow)row).Numbering.Label);
             if (row is AlternativeFlow)
                 element.SetAttribute("step", IndexOf(((AlternativeFlow)row).Step).ToString());
 
             for (int i = 0; i < row.ItemCount; i++)
-                WriteRow(element, row[i]);
+                WriteRow(element, row[i], actors);
         }
 
         /// <summary>
         /// Writes runs of characters of one style as chars elements, and each actor, dictionary
         /// word and step link glyph as an element of its own.
         /// </summary>
-        private void WriteText(XmlElement parent, IText text)
+        private void WriteText(XmlElement parent, IText text, List<Actor> actors)
         {
-            List<Actor> actors = this.model.SavedActors();
             XmlElement chars = null;
 
             for (int i = 0; i < text.VirtualLength; i++)
