@@ -107,28 +107,34 @@ namespace UseCaseTool.Tests
             UseCaseDocument document = Helpers.NewDocument();
             document.ExecuteCommand(new AddMainFlow(document));
             int step = AddStep(document, document.FindSection(ESectionType.MainFlow) + 1);
-            Type(document, "abc");
+            Type(document, "The goods");
+            for (int i = 0; i < 3; i++)
+                document.ExecuteCommand(new RemoveChar(document));
+            Type(document, "ds.");
+            UndoAndRedo(document, step, "The gods.", "The go", "The goods", "");
+            Assert.Equal(9, document.Selection.StartIndex);
 
-            document.Undo();
-            Assert.Equal("", document[step].Text.ToString());
-            Assert.Equal(0, document.Selection.StartIndex);
-            document.Redo();
-            Assert.Equal("abc", document[step].Text.ToString());
-            Assert.Equal(3, document.Selection.StartIndex);
-
+            document.Selection.Change(step, 5, step, 4);
+            document.ExecuteCommand(new StringReplaceText(document, "x"));
+            Type(document, "z");
             document.ExecuteCommand(new RemoveChar(document));
-            document.Undo();
-            Assert.Equal("abc", document[step].Text.ToString());
-            document.Redo();
-            Assert.Equal("ab", document[step].Text.ToString());
+            Type(document, "y");
+            UndoAndRedo(document, step, "The xyods.", "The xods.", "The xzods.", "The gods.");
+        }
 
-            document.Selection.Change(step, 0, step, 2);
-            document.ExecuteCommand(new StringReplaceText(document, "X"));
-            Type(document, "Y");
-            document.Undo();
-            Assert.Equal("ab", document[step].Text.ToString());
-            document.Redo();
-            Assert.Equal("XY", document[step].Text.ToString());
+        /// <summary>Undoes down to the last of the texts, one per step, then redoes back up to the first.</summary>
+        private static void UndoAndRedo(UseCaseDocument document, int row, params string[] texts)
+        {
+            for (int i = 1; i < texts.Length; i++)
+            {
+                document.Undo();
+                Assert.Equal(texts[i], document[row].Text.ToString());
+            }
+            for (int i = texts.Length - 2; i >= 0; i--)
+            {
+                document.Redo();
+                Assert.Equal(texts[i], document[row].Text.ToString());
+            }
         }
 
         [Fact]

@@ -92,12 +92,19 @@ namespace UseCaseTool.Tests
                 UseCase second = (UseCase)model.CreateSubItem(new UseCaseArguments("B"));
                 TabControl tabs = Helpers.Field<TabControl>(form, "documentTC");
                 SectionsListBox sections = Helpers.Field<SectionsListBox>(form, "sectionsIndexSLB");
+                using (Helpers.WhenShown<UseCaseForm>(dialog =>
+                {
+                    Helpers.Field<TextBox>(dialog, "nameTB").Text = "Buy Goods";
+                    Helpers.Call(dialog, "confirmBN_Click", null, EventArgs.Empty);
+                }))
+                    Helpers.Call(form, "projectTV_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(first, MouseButtons.Right, 1, 0, 0));
 
                 foreach (UseCase useCase in new[] { first, second, first })
                     Helpers.Call(form, "projectTV_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(useCase, MouseButtons.Left, 2, 0, 0));
 
                 Assert.Equal(2, tabs.TabPages.Count);
                 Assert.Same(first.Document, ((DocumentTabPage)tabs.SelectedTab).Document);
+                Assert.Equal("Buy Goods", tabs.SelectedTab.Text);
                 Helpers.Call(form, "documentTC_Selected", null, new TabControlEventArgs(tabs.SelectedTab, 0, TabControlAction.Selected));
                 Assert.Same(first.Document, sections.Document);
                 Assert.Equal(new[] { "Actors", "Main Flow", "Alternative Flows", "Subflows" }, Texts(sections));

@@ -51,6 +51,7 @@ namespace Editor.Project
       set
       {
         Text = value;
+        document.Name = value;
         ObjectChangedEvent(this, EventArgs.Empty);
       }
     }

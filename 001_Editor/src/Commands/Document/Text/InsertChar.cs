@@ -37,9 +37,9 @@ namespace Editor.Commands.Document.Text {
             // glyph, sci differs from StartIndex and nothing is inserted.
             if (document.Selection.StartIndex != sci || vei < 0) return false; // Incomplete document text or style table.
 
-            IAppendableCommand lastAppendableCommand = document.LastCommand as IAppendableCommand;
-            // Continues the previous insert when the caret sits right at its end, so consecutive
-            // keystrokes undo as a single step.
+            IAppendableCommand lastAppendableCommand = document.LastCommand is RemoveText ? null : document.LastCommand as IAppendableCommand;
+            // Continues the previous insert or replacement when the caret sits right at its end, so
+            // consecutive keystrokes undo as a single step. A removal never takes typed text.
             if (lastAppendableCommand != null && lastAppendableCommand.CanAppend(row, vei)) {
                 IText text = row.Text.InsertCharacter(vei, character);
                 lastAppendableCommand.AppendText(text);

@@ -36,9 +36,9 @@ namespace Editor.Commands.Document.Text {
             // characters, such as an actor or a definition.
             int cl = row.Text[vei - 1].CharacterLength;
 
-            IAppendableCommand lastAppendableCommand = document.LastCommand as IAppendableCommand;
-            // Only single-character glyphs are merged into a previous removal; multi-character
-            // glyphs always get their own undo step.
+            // Only a previous removal takes the backspace, and only for a single-character glyph;
+            // multi-character glyphs always get their own undo step.
+            IAppendableCommand lastAppendableCommand = document.LastCommand as RemoveText;
             if (lastAppendableCommand != null && cl == 1 && lastAppendableCommand.CanAppend(row, vei)) {
                 IText text = row.Text.Remove(vei - 1, 1);
                 lastAppendableCommand.AppendText(text);
