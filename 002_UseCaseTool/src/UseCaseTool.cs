@@ -22,25 +22,33 @@ namespace UseCaseTool
       InitializeComponent();
       project = null;
     }
+    /// <summary>
+    /// Asks whether to save an open, unsaved project, and saves it on Yes. Returns false when the
+    /// user cancels, so the caller leaves the project as it is.
+    /// </summary>
+    private bool AskToSaveProject()
+    {
+      DialogResult result;
+
+      if ( this.project == null || project.Saved )
+        return true;
+      result = MessageBox.Show( "Save project?", "Question",
+              MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question );
+      if ( result == DialogResult.Yes )
+        this.project.Save( Arguments.Empty );
+      return result != DialogResult.Cancel;
+    }
+
     //  * * *  Event Handling Methods  * * *
 
     //  Project Menu Item
 
     private void projectNewMI_Click( object sender, EventArgs e )
     {
-      DialogResult result;
-
       if ( this.project != null )
       {
-        if ( project.Saved == false )
-        {
-          result = MessageBox.Show( "Save project?", "Question",
-                  MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question );
-          if ( result == DialogResult.Cancel )
-            return;
-          if ( result == DialogResult.Yes )
-            this.project.Save( Arguments.Empty );
-        }
+        if ( AskToSaveProject() == false )
+          return;
         // The tree is cleared before the new project node is added, so the tree only ever holds
         // one project root.
         this.projectTV.Nodes.Clear();
@@ -55,19 +63,11 @@ namespace UseCaseTool
     /// </summary>
     private void projectOpenMI_Click( object sender, EventArgs e )
     {
-      DialogResult result;
       OpenFileDialog dialog;
       UseCaseProject opened;
 
-      if ( this.project != null && project.Saved == false )
-      {
-        result = MessageBox.Show( "Save project?", "Question",
-                MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question );
-        if ( result == DialogResult.Cancel )
-          return;
-        if ( result == DialogResult.Yes )
-          this.project.Save( Arguments.Empty );
-      }
+      if ( AskToSaveProject() == false )
+        return;
 
       dialog = new OpenFileDialog();
       dialog.Filter = "Project files (*.xml)|*.xml|All files (*.*)|*.*";
@@ -97,19 +97,10 @@ namespace UseCaseTool
     /// </summary>
     private void projectCloseMI_Click( object sender, EventArgs e )
     {
-      DialogResult result;
-
       if ( this.project != null )
       {
-        if ( project.Saved == false )
-        {
-          result = MessageBox.Show( "Save project?", "Question",
-                  MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question );
-          if ( result == DialogResult.Cancel )
-            return;
-          if ( result == DialogResult.Yes )
-            this.project.Save( Arguments.Empty );
-        }
+        if ( AskToSaveProject() == false )
+          return;
         this.projectTV.Nodes.Clear();
         this.project = null;
       }
