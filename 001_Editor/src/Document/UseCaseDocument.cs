@@ -177,11 +177,12 @@ namespace Editor.Document
             List<TemplateRow> treeRows = new List<TemplateRow>();
             foreach (TemplateRow section in this.sections)
                 treeRows.AddRange(section);
+            HashSet<TemplateRow> inTree = new HashSet<TemplateRow>(treeRows);
 
             for (int i = this.rows.ItemCount - 1; i >= 0; i--)
             {
                 TemplateRow row = this.rows[i] as TemplateRow;
-                if (!treeRows.Contains(row))
+                if (!inTree.Contains(row))
                 {
                     row.RowAdded -= new EventHandler(OnTreeChanged);
                     row.RowRemoved -= new EventHandler(OnTreeChanged);
