@@ -25,7 +25,10 @@ namespace Editor
                         }
                         set
                         {
+                                if ( this.view != null )
+                                        this.view.ObjectChanged -= new EventHandler( OnViewChanged );
                                 this.view = value;
+                                this.view.ObjectChanged += new EventHandler( OnViewChanged );
                         }
                 }
 

@@ -50,8 +50,9 @@ namespace UseCaseTool
         if ( AskToSaveProject() == false )
           return;
         // The tree is cleared before the new project node is added, so the tree only ever holds
-        // one project root.
+        // one project root; the old project's document tabs close with it.
         this.projectTV.Nodes.Clear();
+        this.documentTC.TabPages.Clear();
        }
        this.project = new UseCaseProject( "New Project" );
        this.projectTV.Nodes.Add( this.project );
@@ -82,6 +83,7 @@ namespace UseCaseTool
         return;
       }
       this.projectTV.Nodes.Clear();
+      this.documentTC.TabPages.Clear();
       this.project = opened;
       this.projectTV.Nodes.Add( this.project );
     }
@@ -102,6 +104,7 @@ namespace UseCaseTool
         if ( AskToSaveProject() == false )
           return;
         this.projectTV.Nodes.Clear();
+        this.documentTC.TabPages.Clear();
         this.project = null;
       }
     }

@@ -1,7 +1,9 @@
+using System;
 using Editor.Commands.Document.Text;
 using Editor.Commands.Document.UseCase;
 using Editor.Document;
 using Editor.Document.UseCase;
+using Editor.Numbering;
 using Editor.Project;
 using Editor.Text;
 using Editor.Text.UseCase;
@@ -41,6 +43,44 @@ namespace UseCaseTool.Tests
             Assert.Equal(new[] { "1.", "2.", "3." }, new[] {
                 ((StepRow)document[first]).CurrentNumber, ((StepRow)document[first + 1]).CurrentNumber, ((StepRow)document[third]).CurrentNumber });
             Assert.Equal("S1. New Subflow", document[document.FindSection(ESectionType.SubFlow) + 1].ToString());
+
+            DefaultNumbering numbering = new DefaultNumbering();
+            NumberingArgs change = null;
+            numbering.ObjectChanged += (sender, e) => change = (NumberingArgs)e;
+            numbering.BeginChange();
+            numbering.Increase(97);
+            numbering.IncreaseLevel();
+            numbering.DecreaseLevel();
+            numbering.IncreaseLevel();
+            numbering.EndChange(false);
+            Assert.Equal(new short[] { 97, 1 }, new[] { change.Number, change.Level });
+            numbering.DecreaseLevel();
+            Assert.Null(new StepRow(numbering.NextNumber()).CreateNewRow());
+        }
+
+        [Fact]
+        public void RowsMovedOrAddedInARangeHangUnderTheirNewParent()
+        {
+            UseCaseDocument document = Helpers.NewDocument();
+            document.ExecuteCommand(new AddMainFlow(document));
+            int flowRow = document.FindSection(ESectionType.MainFlow) + 1;
+            StepRow step = (StepRow)document[AddStep(document, flowRow)];
+            TemplateRow flow = (TemplateRow)document[flowRow];
+            TemplateRow section = flow.Parent;
+
+            Assert.True(flow.Remove());
+            section.Insert(0, flow);
+            Assert.Same(flow, step.Parent);
+            Assert.True(step.Remove());
+            Paragraph paragraph = new Paragraph();
+            section.InsertRange(1, new TemplateRow[] { paragraph });
+            Assert.True(paragraph.Remove());
+            Assert.Equal(-1, document.IndexOf(step));
+
+            int changes = 0;
+            flow.TextChanged += (sender, e) => changes++;
+            flow.Text = new GlyphText();
+            Assert.Equal(1, changes);
         }
 
         [Fact]
@@ -160,6 +200,36 @@ namespace UseCaseTool.Tests
             Assert.Equal("Clerks is ordered", document[step].Text.ToString());
             Assert.Equal(6, document[step].Text.VirtualLength);
             Assert.Equal((short)EDefaultStyles.Actor, document[step].Text.GetStyle(0));
+            Type(document, "ly");
+            UndoAndRedo(document, step, "Clerks is orderedly", "Clerks is ");
+        }
+
+        [Fact]
+        public void RestyledAndCopiedGlyphsKeepTheirStyleAndChanges()
+        {
+            UseCaseProject project;
+            UseCaseModel model;
+            Helpers.NewUseCase(out project, out model);
+            Actor actor = (Actor)model.CreateSubItem(new ActorArguments("Clerk"));
+            actor.Variations[0].Normal = "head clerks";
+            GlyphText text = new GlyphText(new Glyph[] { new ActorGlyph(actor, -1, EVariationGroup.None) });
+            text.InsertString(1, "ab");
+            text.ChangeStyle(0, 3, (short)EDefaultStyles.FlowName);
+            Assert.Equal((short)EDefaultStyles.FlowName, text.Copy(1, 2).GetStyle(1));
+
+            Assert.Equal("Clerkab", text.ToString());
+            ((ActorGlyph)text[0]).ChangeVariation(0, EVariationGroup.Normal);
+            Assert.Equal("head clerksab", text.ToString());
+            Assert.Equal(13, text.CharacterLength);
+
+            TextIterator iterator = new TextIterator(text);
+            iterator.NextChar();
+            iterator.NextChar();
+            Assert.True(iterator.NextGlyph());
+            Assert.Equal('a', iterator.Character);
+            Assert.Equal(11, iterator.CharIndex);
+            Assert.True(iterator.NextGlyph());
+            Assert.False(iterator.NextGlyph());
         }
 
         [Fact]
@@ -185,6 +255,47 @@ namespace UseCaseTool.Tests
             Assert.Equal(new SSelection(1, 9, 2, 0), new SSelection(1, 9, 2, 0).GetOrdered());
             Assert.True(new SSelection(2, 4, 2, 1).MultiIndex);
             Assert.False(new SSelection(2, 4, 2, 1).MultiRow);
+
+            DocumentSelection leftward = new DocumentSelection(2, 4, 2, 1);
+            DocumentSelection upward = new DocumentSelection(3, 2, 1, 5);
+            Assert.Equal(new[] { false, true, true, false }, new[] { leftward.Contains(2, 0), leftward.Contains(2, 2), upward.Contains(1, 6), upward.Contains(1, 4) });
+            Assert.Equal(new[] { true, false, true }, new[] { upward.Contains(3, 1), upward.Contains(3, 3), upward.Contains(2, 40) });
+        }
+
+        [Fact]
+        public void AViewRepaintsItsEditorAndFollowsANewDocument()
+        {
+            UseCaseDocument first = Helpers.NewDocument();
+            UseCaseDocument second = Helpers.NewDocument();
+            using (Editor.UseCaseEditor editor = new Editor.UseCaseEditor())
+            {
+                Editor.View.UseCaseView view = new Editor.View.UseCaseView(editor, first);
+                Assert.Empty(view.GetReferences());
+                editor.View = view;
+                Assert.Single(view.GetReferences());
+
+                view.Document = second;
+                second.ExecuteCommand(new AddMainFlow(second));
+                Assert.Same(second[second.RowCount - 2], view[second.RowCount - 2].DocumentRow);
+            }
+        }
+
+        [Fact]
+        public void RowsAddedAtTheEndAreFollowedAndHandlersListTheirSubscribers()
+        {
+            RowCollection rows = new RowCollection();
+            Assert.Empty(rows.GetReferences());
+            Assert.Empty(new DefaultNumbering().GetReferences());
+            Assert.Empty(new Style().GetReferences());
+            Assert.Empty(new GlyphText().GetReferences());
+
+            int added = 0, changed = 0;
+            rows.RowAdded += (sender, e) => added++;
+            rows.RowChanged += (sender, e) => changed++;
+            Paragraph paragraph = new Paragraph();
+            rows.Add(paragraph);
+            paragraph.Text.InsertString(0, "a");
+            Assert.Equal(new[] { 1, 1 }, new[] { added, changed });
         }
 
         [Fact]

@@ -21,6 +21,7 @@ namespace UseCaseTool.Tests
                 Assert.NotNull(Helpers.Field<Editor.ProjectTreeView>(form, "projectTV").ImageList);
                 Assert.NotNull(Helpers.Field<TabControl>(form, "documentTC"));
                 Assert.NotNull(Helpers.Field<SectionsListBox>(form, "sectionsIndexSLB"));
+                Assert.Equal(60, System.Runtime.InteropServices.Marshal.SizeOf(typeof(Editor.Drawing.TextMetrics)));
             }
         }
 
@@ -53,6 +54,8 @@ namespace UseCaseTool.Tests
             project.Remove(model);
             Assert.Equal(1, model.ItemCount);
             Assert.Equal(1, project.ItemCount);
+            project.Saved = model.Saved = actor.Saved = useCase.Saved = true;
+            Assert.True(project.Saved && model.Saved && actor.Saved && useCase.Saved);
         }
 
         [Fact]
@@ -112,6 +115,10 @@ namespace UseCaseTool.Tests
                 first.Document.ExecuteCommand(new Editor.Commands.Document.UseCase.AddMainFlow(first.Document));
                 Assert.Equal("M1. New Main Flow", sections.Items[2].ToString());
                 Assert.Equal(first.Document.RowCount, ((DocumentTabPage)tabs.SelectedTab).View.RowCount);
+
+                using (Helpers.WhenShown<Form>(question => question.DialogResult = DialogResult.No))
+                    Helpers.Call(form, "projectNewMI_Click", null, EventArgs.Empty);
+                Assert.Empty(tabs.TabPages);
             }
         }
 

@@ -26,12 +26,19 @@ namespace UseCaseTool.Tests
                 Helpers.Field<CheckBox>(settings, "option5CB").Checked = true;
 
                 StyleButton normal = Helpers.Field<FlowLayoutPanel>(settings, "defaultColorsFLP").Controls.OfType<StyleButton>().First();
+                project.StyleTable[(short)EDefaultStyles.Normal].TextColor = System.Drawing.Color.Navy;
+                int styleChanges = 0;
+                project.StyleTable.ObjectChanged += (sender, e) => styleChanges++;
                 using (Helpers.WhenShown<StylesEditorForm>(editor =>
                 {
                     Helpers.Field<CheckBox>(editor, "boldCHB").Checked = true;
+                    foreach (string colorButton in new[] { "textColorBN_Click", "backColorBN_Click" })
+                        using (Helpers.WhenShown<Form>(colorDialog => colorDialog.DialogResult = DialogResult.Cancel))
+                            Helpers.Call(editor, colorButton, null, EventArgs.Empty);
                     Helpers.Call(editor, "confirmBN_Click", null, EventArgs.Empty);
                 }))
                     Helpers.Call(settings, "button_Click", normal, EventArgs.Empty);
+                Assert.True(styleChanges > 0);
 
                 StyleButton custom = Helpers.Field<FlowLayoutPanel>(settings, "customColorsFLP").Controls.OfType<StyleButton>().First();
                 using (Helpers.WhenShown<Form>(question => question.DialogResult = DialogResult.Yes))
@@ -42,6 +49,8 @@ namespace UseCaseTool.Tests
             Assert.Equal("Goal", project.DescriptionItems.Single().Name);
             Assert.Equal("Abort", project.SpecialSteps.Single().Name);
             Assert.True(project.StyleTable[(short)EDefaultStyles.Normal].Bold);
+            Assert.Equal(System.Drawing.Color.Navy, project.StyleTable[(short)EDefaultStyles.Normal].TextColor);
+            Assert.Equal(System.Drawing.Color.White, project.StyleTable[(short)EDefaultStyles.Normal].BackColor);
             Assert.False(project.StyleTable.Contains(first));
             Assert.True(project.StyleTable.Contains((short)(first + 1)));
             Assert.True(project.ModelProperties[4]);

@@ -140,19 +140,20 @@ namespace Editor.Document
         }
 
         /// <summary>
-        /// Assumes StartRow is the upper row and EndRow the lower; on a reversed multi-row
-        /// selection the edge-row tests compare against the wrong ends. Bounds are inclusive.
+        /// Tests against the ordered ends, so a selection made backwards holds the same positions.
+        /// Bounds are inclusive.
         /// </summary>
         public bool Contains(int row, int index)
         {
+            SSelection ordered = this.selection.GetOrdered();
             if (this.ContainsRow(row))
             {
-                if (this.selection.StartRow == this.selection.EndRow)
-                    return this.selection.StartIndex <= index && index <= this.selection.EndIndex;
-                else if (row == this.selection.StartRow)
-                    return this.selection.StartIndex <= index;
-                else if (row == this.selection.EndRow)
-                    return this.selection.EndIndex >= index;
+                if (ordered.StartRow == ordered.EndRow)
+                    return ordered.StartIndex <= index && index <= ordered.EndIndex;
+                else if (row == ordered.StartRow)
+                    return ordered.StartIndex <= index;
+                else if (row == ordered.EndRow)
+                    return ordered.EndIndex >= index;
                 else
                     return true;
             }
@@ -199,11 +200,11 @@ namespace Editor.Document
         }
 
         /// <summary>
-        /// Throws when no handler is attached, since the event field is then null.
+        /// Empty when no handler is attached.
         /// </summary>
         public Delegate[] GetReferences()
         {
-            return this.ObjectChanged.GetInvocationList();
+            return this.ObjectChanged == null ? new Delegate[0] : this.ObjectChanged.GetInvocationList();
         }
 
         /// <summary>

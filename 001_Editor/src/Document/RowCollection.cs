@@ -51,8 +51,8 @@ namespace Editor.Document {
         /// <summary>Adds a row to the container.</summary>
         /// <param name="item">The row that will be added to the container.</param>
         public void Add(IDocumentRow item) {
-            // Unlike Insert, Add neither hooks the row's change event nor raises any event.
-            rowBuffer.Insert(rowBuffer.Length, item);
+            // Add is Insert at the end: the row is hooked and the added event raised.
+            Insert(rowBuffer.Length, item);
         }
 
         /// <summary>Passes the object into a changing state.</summary>
@@ -76,7 +76,8 @@ namespace Editor.Document {
             // Remove all of the rows.
             this.rowBuffer.SetBuffer(new IDocumentRow[0]);
 
-            // Pass the object into a pending state.
+            // Pass the object into a pending state, unless the caller already did.
+            bool changing = this.objectChanging;
             this.BeginChange();
 
             // Pass the ObjectChanged events and unhook the DocumentRows.
@@ -86,8 +87,8 @@ namespace Editor.Document {
                 this.RowRemovedEvent(row, EventArgs.Empty);
             }
 
-            // Passes the object to a non-pending state.
-            this.EndChange(false);
+            // Passes the object to a non-pending state, leaving a caller's change open.
+            if (!changing) this.EndChange(false);
         }
 
         /// <summary>Passes the object into a non-changing state.</summary>
@@ -106,8 +107,7 @@ namespace Editor.Document {
         /// item changes.</summary>
         /// <value>The references of the methods that will be called when the item changes.</value>
         public System.Delegate[] GetReferences() {
-            // Throws NullReferenceException when nothing is subscribed.
-            return this.ObjectChanged.GetInvocationList();
+            return this.ObjectChanged == null ? new System.Delegate[0] : this.ObjectChanged.GetInvocationList();
         }
 
         /// <summary>Gets the index of an item.</summary>

@@ -159,7 +159,7 @@ namespace Editor.Document
 
         public Delegate[] GetReferences()
         {
-            return this.ObjectChanged.GetInvocationList();
+            return this.ObjectChanged == null ? new Delegate[0] : this.ObjectChanged.GetInvocationList();
         }
 
         public int IndexOf(IDocumentRow row)

@@ -1,10 +1,12 @@
 using System.Drawing.Text;
+using System.Runtime.InteropServices;
 
 namespace Editor.Drawing
 {
         /// <summary>
         /// Font metrics with the same field layout as the Win32 TEXTMETRIC structure.
         /// </summary>
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         public struct TextMetrics
         {
                 public int tmHeight;

@@ -209,7 +209,7 @@ namespace Editor.Numbering
 
     public Delegate[] GetReferences()
     {
-      return ObjectChanged.GetInvocationList();
+      return ObjectChanged == null ? new Delegate[0] : ObjectChanged.GetInvocationList();
     }
 
     public bool Increase(short difference)
@@ -352,12 +352,11 @@ namespace Editor.Numbering
       if (objectChanging)
       {
         // Changes inside a group are summed, e.g. Increase(1) then IncreaseLevel gives number 1,
-        // level 1. The constructor passes the number change first, but this line adds Level to
-        // Level in that first slot.
+        // level 1. The constructor takes the number change first.
         if (changeArgs == null)
           changeArgs = eventArgs;
         else
-          changeArgs = new NumberingArgs((short) (eventArgs.Level + changeArgs.Level), (short) (eventArgs.Number + changeArgs.Number));
+          changeArgs = new NumberingArgs((short) (eventArgs.Number + changeArgs.Number), (short) (eventArgs.Level + changeArgs.Level));
       }
       else
         if (ObjectChanged != null)

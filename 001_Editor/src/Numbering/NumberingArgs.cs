@@ -13,7 +13,7 @@ namespace Editor.Numbering
         #endregion
 
         #region Constructors.
-        public NumberingArgs(short level, short number) {
+        public NumberingArgs(short number, short level) {
             this.level = level;
             this.number = number;
         }

@@ -81,7 +81,7 @@ namespace Editor.Numbering
       if (other is ShortNumber)
         return number.CompareTo(((ShortNumber) other).Value);
 
-      return String.Compare(ToString(), other.ToString());
+      return String.Compare(Current, other.Current);
     }
 
     public bool Decrease(short difference)

@@ -70,9 +70,7 @@ namespace Editor.Project
         }
         public bool Saved {
             get { return saved; }
-            // Only ever clears the flag: assigning true leaves it unchanged, so once false it
-            // stays false.
-            set { saved &= value; }
+            set { saved = value; }
         }
         public BindingList<Variation> Variations {
             get { return variations; }
@@ -178,11 +176,11 @@ namespace Editor.Project
             }
         }
         /// <summary>
-        /// Throws if nobody is subscribed to ObjectChanged, because the handler field is then null.
+        /// Empty when nobody is subscribed to ObjectChanged.
         /// </summary>
         public Delegate[] GetReferences() {
             // IChangeHandler.
-            return objectChangedHandler.GetInvocationList();
+            return objectChangedHandler == null ? new Delegate[0] : objectChangedHandler.GetInvocationList();
         }
 
         public int IndexOf(IProjectItem item) {

@@ -140,8 +140,7 @@ namespace Editor.Project
 
     public Delegate[] GetReferences()
     {
-      // Throws NullReferenceException when ObjectChanged has no subscribers.
-      return ObjectChanged.GetInvocationList();
+      return ObjectChanged == null ? new Delegate[0] : ObjectChanged.GetInvocationList();
     }
 
     public override string ToString()

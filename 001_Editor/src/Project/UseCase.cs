@@ -72,8 +72,7 @@ namespace Editor.Project
       }
       set
       {
-        // Once false, Saved can never be set back to true.
-        saved &= value;
+        saved = value;
       }
     }
 
@@ -124,8 +123,7 @@ namespace Editor.Project
 
     public Delegate[] GetReferences()
     {
-      // Throws NullReferenceException when ObjectChanged has no subscribers.
-      return ObjectChanged.GetInvocationList();
+      return ObjectChanged == null ? new Delegate[0] : ObjectChanged.GetInvocationList();
     }
 
     private void ObjectChangedEvent(object sender, EventArgs eventArgs)

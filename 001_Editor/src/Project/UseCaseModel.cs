@@ -77,9 +77,7 @@ namespace Editor.Project
       }
       set
       {
-        // Saved can be set false but never back to true; once unsaved, the flag stays false for
-        // the life of the object.
-        saved &= value;
+        saved = value;
       }
     }
 
@@ -119,6 +117,14 @@ namespace Editor.Project
 
     public void Clear()
     {
+      // The children are unhooked from OnProjectItemChanged, as in Remove and RemoveAt.
+      foreach (TreeNode node in Nodes)
+      {
+        var item = node as IProjectItem;
+
+        if (item != null)
+          item.ObjectChanged -= new EventHandler(OnProjectItemChanged);
+      }
       Nodes.Clear();
       ObjectChangedEvent(this, EventArgs.Empty);
     }
@@ -162,8 +168,7 @@ namespace Editor.Project
 
     public Delegate[] GetReferences()
     {
-      // Throws NullReferenceException when nobody has subscribed to ObjectChanged.
-      return ObjectChanged.GetInvocationList();
+      return ObjectChanged == null ? new Delegate[0] : ObjectChanged.GetInvocationList();
     }
 
     public int IndexOf(IProjectItem item)
@@ -268,7 +273,8 @@ namespace Editor.Project
     {
       var node = item as TreeNode;
 
-      if (node == null)
+      // An item that is not a child is not removed.
+      if (node == null || !Nodes.Contains(node))
         return false;
 
       // A new delegate to the same method and target compares equal, so this detaches the handler

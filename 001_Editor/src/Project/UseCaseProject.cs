@@ -154,10 +154,7 @@ namespace Editor.Project {
         /// <value>True if the project is saved, false otherwise.</value>
         public Boolean Saved {
             get { return saved; }
-            // The setter only ever clears the flag: setting true leaves saved unchanged, and
-            // setting false clears it. Only the change handlers set it false, and nothing shown
-            // sets it true.
-            set { this.saved &= value; }
+            set { this.saved = value; }
         }
 
         /// <summary>Gets the SpecialSteps stored in this project.</summary>
@@ -196,9 +193,14 @@ namespace Editor.Project {
 
         /// <summary>Clears all of the items in the container.</summary>
         public void Clear() {
-            this.Nodes.Clear();
-            // Children removed here stay subscribed to OnProjectItemChanged, unlike in Remove and
+            // Children removed here are unhooked from OnProjectItemChanged, as in Remove and
             // RemoveAt.
+            foreach (TreeNode treeNode in this.Nodes) {
+                IProjectItem projectItem = treeNode as IProjectItem;
+
+                if (projectItem != null) projectItem.ObjectChanged -= new EventHandler(OnProjectItemChanged);
+            }
+            this.Nodes.Clear();
             ObjectChangedEvent(this, EventArgs.Empty);
         }
 
@@ -235,9 +237,7 @@ namespace Editor.Project {
         /// item changes.</summary>
         /// <value>The references of the methods that will be called when the item changes.</value>
         public System.Delegate[] GetReferences() {
-            // Throws NullReferenceException when nothing is subscribed, because the event field is
-            // then null.
-            return ObjectChanged.GetInvocationList();
+            return ObjectChanged == null ? new System.Delegate[0] : ObjectChanged.GetInvocationList();
         }
 
         /// <summary>Determines the index of a specific item in the IList.</summary>
@@ -352,13 +352,12 @@ namespace Editor.Project {
         public bool Remove(IProjectItem item) {
             TreeNode treeNode = item as TreeNode;
 
-            if (treeNode == null) return false;
+            // An item that is not a child is not removed.
+            if (treeNode == null || !this.Nodes.Contains(treeNode)) return false;
 
             // Removing a handler that was never added does nothing, so items that are not models
             // can pass through here.
             item.ObjectChanged -= new EventHandler(OnProjectItemChanged);
-            // An item that is not a child is ignored by Nodes.Remove, yet this method still raises
-            // ObjectChanged and returns true.
             this.Nodes.Remove(treeNode);
 
             ObjectChangedEvent(this, EventArgs.Empty);

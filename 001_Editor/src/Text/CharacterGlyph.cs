@@ -38,8 +38,8 @@ namespace Editor.Text
 
         #region IClonable Members
         public override Glyph Clone() {
-            // The copy always gets the normal style, not the style of this glyph.
-            return new CharacterGlyph(character);
+            // The copy keeps the style of this glyph.
+            return new CharacterGlyph(character, style);
         }
         #endregion
         public override string ToString() {

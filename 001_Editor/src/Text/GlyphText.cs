@@ -114,10 +114,19 @@ namespace Editor.Text
             GlyphText glyphText = new GlyphText();
             glyphText.Glyphs.SetBuffer(this.glyphBuffer.GetRange(index, length));
 
+            IChangeHandler changeHandler = null;
+
             for (int i = index; i < index + length; i++)
             {
+                // The clone takes the old glyph's place in this text's change handling too.
+                changeHandler = this.glyphBuffer[i] as IChangeHandler;
+                if (changeHandler != null)
+                    changeHandler.ObjectChanged -= this.OnGlyphChanged;
                 this.glyphBuffer[i] = this.glyphBuffer[i].Clone();
                 this.glyphBuffer[i].Style = style;
+                changeHandler = this.glyphBuffer[i] as IChangeHandler;
+                if (changeHandler != null)
+                    changeHandler.ObjectChanged += this.OnGlyphChanged;
             }
 
             this.ObjectChangedEvent(this, EventArgs.Empty);
@@ -142,7 +151,7 @@ namespace Editor.Text
 
         public Delegate[] GetReferences()
         {
-            return this.ObjectChanged.GetInvocationList();
+            return this.ObjectChanged == null ? new Delegate[0] : this.ObjectChanged.GetInvocationList();
         }
 
         // Gets the style.

@@ -206,24 +206,24 @@ namespace Editor.Text
             }
         }
         public Delegate[] GetReferences() {
-            return objectChangedHandler.GetInvocationList();
+            return objectChangedHandler == null ? new Delegate[0] : objectChangedHandler.GetInvocationList();
         }
         /// <summary>
         /// Metrics are measured again on every call against the given view, even when already
         /// cached.
         /// </summary>
         public int GetAscent(IView view) {
-            if (ascent == -1) font = CreateFont();
+            if (ascent == -1 && font == null) font = CreateFont();
             CalculateMetrics(view);
             return ascent;
         }
         public int GetDescent(IView view) {
-            if (descent == -1) font = CreateFont();
+            if (descent == -1 && font == null) font = CreateFont();
             CalculateMetrics(view);
             return descent;
         }
         public int GetHeight(IView view) {
-            if (height == -1) font = CreateFont();
+            if (height == -1 && font == null) font = CreateFont();
             CalculateMetrics(view);
             return height;
         }

@@ -37,7 +37,7 @@ namespace Editor.Text
 					//Check for a default style...
 					//indexers CANNOT return null...
 					if (IsDefault(index))
-						styleTable[index] = new Style();	
+						Add(index, new Style());
 				}
 
 				return styleTable[index];
@@ -64,7 +64,7 @@ namespace Editor.Text
 		
 		public short MaximumIndex
 		{
-			// Add and Contains reject indexes above 64, while Clear stops below it.
+			// Add, Contains and Clear take indexes up to and including 64.
 			get { return 64; }
 		}
 
@@ -97,7 +97,7 @@ namespace Editor.Text
 		public void Clear()
 		{
 			//only clear styles that are not built in...
-			for (short x = defaultStyles; x < MaximumIndex; x++)
+			for (short x = defaultStyles; x <= MaximumIndex; x++)
 			{
 				if (styleTable.ContainsKey(x))
 				{
@@ -130,7 +130,7 @@ namespace Editor.Text
 			
 		public Delegate[] GetReferences()
 		{
-			return ObjectChanged.GetInvocationList();
+			return ObjectChanged == null ? new Delegate[0] : ObjectChanged.GetInvocationList();
 		}
 		
 		public IEnumerator GetEnumerator()
@@ -159,45 +159,45 @@ namespace Editor.Text
 		{
 			Style defaultStyle = new Style("Normal");
 			// Each default is stored under its EDefaultStyles value, so these indexes fall below
-			// defaultStyles.
-			styleTable.Add((short)EDefaultStyles.Normal, defaultStyle);
+			// defaultStyles; Add hooks their changes as it does for custom styles.
+			Add((short)EDefaultStyles.Normal, defaultStyle);
 
 			defaultStyle = new Style("Dictionary Word");
 			defaultStyle.Bold = true;
 			defaultStyle.TextColor = Color.Green;
-			styleTable.Add((short)EDefaultStyles.Definition, defaultStyle);
+			Add((short)EDefaultStyles.Definition, defaultStyle);
 			
 			defaultStyle = new Style("Actor");
 			defaultStyle.Bold = true;
 			defaultStyle.TextColor = Color.Red;
-			styleTable.Add((short)EDefaultStyles.Actor, defaultStyle);
+			Add((short)EDefaultStyles.Actor, defaultStyle);
 			
 			defaultStyle = new Style("Document Section");
 			defaultStyle.Size = 18f;
 			defaultStyle.Bold = true;
 			defaultStyle.Italic = true;
-			styleTable.Add((short)EDefaultStyles.Section, defaultStyle);
+			Add((short)EDefaultStyles.Section, defaultStyle);
 			
 			defaultStyle = new Style("Flow Name");
 			defaultStyle.Bold = true;
-			styleTable.Add((short)EDefaultStyles.FlowName, defaultStyle);
+			Add((short)EDefaultStyles.FlowName, defaultStyle);
 			
 			defaultStyle = new Style("Flow Numbering");
 			defaultStyle.Bold = true;
-			styleTable.Add((short)EDefaultStyles.FlowNumbering, defaultStyle);
+			Add((short)EDefaultStyles.FlowNumbering, defaultStyle);
 
 			defaultStyle = new Style("Flow Link");
 			defaultStyle.Underline = true;
 			defaultStyle.TextColor = Color.Blue;
-			styleTable.Add((short)EDefaultStyles.FlowLink, defaultStyle);
+			Add((short)EDefaultStyles.FlowLink, defaultStyle);
 			
 			defaultStyle = new Style("Step Numbering");
-			styleTable.Add((short)EDefaultStyles.StepNumbering, defaultStyle);
+			Add((short)EDefaultStyles.StepNumbering, defaultStyle);
 			
 			defaultStyle = new Style("Step Link");
 			defaultStyle.Underline = true;
 			defaultStyle.TextColor = Color.Blue;
-			styleTable.Add((short)EDefaultStyles.StepLink, defaultStyle);
+			Add((short)EDefaultStyles.StepLink, defaultStyle);
 		}
 				
 		private void ObjectChangedEvent(object sender, EventArgs eventArgs)

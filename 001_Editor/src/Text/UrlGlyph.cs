@@ -77,11 +77,11 @@ namespace Editor.Text
         }
 
         /// <summary>
-        /// Throws when no handler is attached, since the event field is then null.
+        /// Empty when no handler is attached.
         /// </summary>
         public Delegate[] GetReferences()
         {
-            return this.ObjectChanged.GetInvocationList();
+            return this.ObjectChanged == null ? new Delegate[0] : this.ObjectChanged.GetInvocationList();
         }
 
         public override char GetCharAt(int index)

@@ -95,7 +95,19 @@ namespace Editor.View
 			{
 				// Hide before the swap so the caret of the old document is not left on screen.
 				caret.Hide();
+				document.RowAdded -= new EventHandler(OnRowAdded);
+				document.RowRemoved -= new EventHandler(OnRowRemoved);
+				document.ObjectChanged -= new EventHandler(OnDocumentChanged);
+				document.ObjectChanging -= new EventHandler(OnDocumentChanging);
 				document = value;
+				// The rows of the new document replace those of the old one before it is followed.
+				viewRowTable.Clear();
+				InitializeRows();
+				Prepare();
+				document.RowAdded += new EventHandler(OnRowAdded);
+				document.RowRemoved += new EventHandler(OnRowRemoved);
+				document.ObjectChanged += new EventHandler(OnDocumentChanged);
+				document.ObjectChanging += new EventHandler(OnDocumentChanging);
 				// int.MaxValue as y passes no real mouse position to the row's caret placement.
 				PlaceCaret(int.MaxValue);
 			}
@@ -220,7 +232,7 @@ namespace Editor.View
 
 		public Delegate[] GetReferences()
 		{
-			return ObjectChanged.GetInvocationList();
+			return ObjectChanged == null ? new Delegate[0] : ObjectChanged.GetInvocationList();
 		}
 
 		/// <summary>
@@ -420,7 +432,7 @@ namespace Editor.View
 
 			int row = GetSelectionRow(point.Y);
 			if (row == -1)
-				document.Selection.Change(-1, -1, -1, -1);
+				document.Selection.Change(0, 0, 0, 0);
 			else
 			{
 				int selectionIndex = this[row].GetSelectionIndex(point.X, point.Y);

@@ -47,7 +47,10 @@ namespace UseCaseTool.Controls
     /// </summary>
     public void UpdateStyle()
     {
+      // The button's own font from the last update is released once replaced.
+      Font oldFont = this.Font;
       this.Font = new Font(style.FontFamily, 12.0f, style.Font.Style);
+      oldFont.Dispose();
       this.BackColor = style.BackColor;
       this.ForeColor = style.TextColor;
       this.Text = style.Name + " [" + style.Size + "]";

@@ -65,9 +65,12 @@ namespace UseCaseTool.Forms
         private void wordsLB_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The index is -1 when nothing is selected, for example after the last word is
-            // removed.
+            // removed, and no definition is shown.
             if (wordsLB.SelectedIndex < 0)
+            {
+                definitionTB.Text = string.Empty;
                 return;
+            }
 
             DictionaryWord dictionaryWord = wordsLB.SelectedItem as DictionaryWord;
             if (dictionaryWord != null)

@@ -995,10 +995,12 @@ namespace UseCaseTool.Forms
         /// <summary>
         /// Copies the twenty model flags into the check boxes. ModelProperties index n-1 maps to
         /// optionnCB, the same mapping the CheckedChanged handlers use. Checking a box here also
-        /// raises CheckedChanged, which writes the same value back and sets Saved to false.
+        /// raises CheckedChanged, which writes the same value back and sets Saved to false, so
+        /// the project's Saved is put back afterwards.
         /// </summary>
         private void InitializeConfiguration()
         {
+            bool saved = project.Saved;
             // ModelProperties
             option1CB.Checked = project.ModelProperties[0];
             option2CB.Checked = project.ModelProperties[1];
@@ -1020,6 +1022,7 @@ namespace UseCaseTool.Forms
             option18CB.Checked = project.ModelProperties[17];
             option19CB.Checked = project.ModelProperties[18];
             option20CB.Checked = project.ModelProperties[19];
+            project.Saved = saved;
 
             //
             // If there are some items in the model disable the changes
@@ -1116,7 +1119,9 @@ namespace UseCaseTool.Forms
             StyleButton button = sender as StyleButton;
 
             // Open the dialog form to edit the style
-            DialogResult result = new StylesEditorForm(button.Style).ShowDialog();
+            DialogResult result;
+            using (StylesEditorForm stylesEditor = new StylesEditorForm(button.Style))
+                result = stylesEditor.ShowDialog();
             if (result == DialogResult.OK)
             {
                 button.UpdateStyle();

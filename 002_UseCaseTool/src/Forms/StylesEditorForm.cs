@@ -20,9 +20,11 @@ namespace UseCaseTool.Forms
             this.style = style;
 
             // Get Installed Fonts and add them to the list box
-            FontFamily[] installedFonts = new InstalledFontCollection().Families;
+            InstalledFontCollection fontCollection = new InstalledFontCollection();
+            FontFamily[] installedFonts = fontCollection.Families;
             for (int n = 0; n < installedFonts.Length; n++)
                 installedFontsLB.Items.Add(installedFonts[n].Name);
+            fontCollection.Dispose();
 
             nameTB.Text = style.Name;
             boldCHB.Checked = style.Bold;
@@ -48,18 +50,19 @@ namespace UseCaseTool.Forms
         }
 
         /// <summary>
-        /// The button's back colour holds the chosen colour until confirm copies it to the style.
+        /// The button's back colour holds the chosen colour until confirm copies it to the style;
+        /// a cancelled colour dialog leaves it as it was.
         /// </summary>
         private void textColorBN_Click(object sender, EventArgs e)
         {
-            textCD.ShowDialog();
-            textColorBN.BackColor = textCD.Color;
+            if (textCD.ShowDialog() == DialogResult.OK)
+                textColorBN.BackColor = textCD.Color;
         }
 
         private void backColorBN_Click(object sender, EventArgs e)
         {
-            backgroundCD.ShowDialog();
-            backColorBN.BackColor = backgroundCD.Color;
+            if (backgroundCD.ShowDialog() == DialogResult.OK)
+                backColorBN.BackColor = backgroundCD.Color;
         }
 
         /// <summary>

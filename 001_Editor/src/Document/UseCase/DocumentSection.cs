@@ -53,11 +53,12 @@ namespace Editor.Document.UseCase
     {
       this.sectionType = sectionType;
 
-      // Starts a change group on the text that this constructor never ends.
+      // The heading is written and styled as one change of the text.
       text.BeginChange();
       text.InsertString(0, name);
       // Styles the whole heading, from 0 to the text's VirtualLength, as a model issue.
       text.ChangeStyle(0, text.VirtualLength, (short)Editor.Text.EDefaultStyles.Section);
+      text.EndChange(false);
     }
 
     public override TemplateRow CreateNewRow()

@@ -96,12 +96,12 @@ namespace Editor.Document.UseCase
     }
 
     /// <summary>
-    /// Takes the next number at the same level; NextNumber returns null at 99, which the
-    /// constructor then dereferences.
+    /// Takes the next number at the same level; at 99 there is none, and no row follows.
     /// </summary>
     public override TemplateRow CreateNewRow()
     {
-      return new StepRow(numbering.NextNumber());
+      INumbering next = numbering.NextNumber();
+      return next == null ? null : new StepRow(next);
     }
 
     private void OnNumberingChanged(object sender, EventArgs eventArgs)

@@ -134,8 +134,8 @@ namespace Editor.Document.UseCase
         }
 
         /// <summary>
-        /// The handler is moved to the new text, and ObjectChanged is raised once. It is held back
-        /// if a change is open.
+        /// The handler is moved to the new text, and TextChanged and ObjectChanged are raised once,
+        /// as for an edit of the text. ObjectChanged is held back if a change is open.
         /// </summary>
         public Editor.Text.IText Text
         {
@@ -145,7 +145,7 @@ namespace Editor.Document.UseCase
                 text.ObjectChanged -= new EventHandler(OnTextChanged);
                 text = value;
                 text.ObjectChanged += new EventHandler(OnTextChanged);
-                ObjectChangedEvent(text, EventArgs.Empty);
+                OnTextChanged(text, EventArgs.Empty);
             }
         }
         #endregion
@@ -208,7 +208,7 @@ namespace Editor.Document.UseCase
 
         public Delegate[] GetReferences()
         {
-            return ObjectChanged.GetInvocationList();
+            return ObjectChanged == null ? new Delegate[0] : ObjectChanged.GetInvocationList();
         }
 
         /// <summary>
@@ -252,6 +252,7 @@ namespace Editor.Document.UseCase
         public void Insert(int index, TemplateRow item)
         {
             children.Insert(index, item);
+            item.Parent = this;
             Queue<TemplateRow> newRows = GetSubRows(index, 1);
             // If the document is not already inside a change, the added events are raised straight
             // away. Otherwise they are sent between another BeginChange/EndChange pair on the
@@ -262,9 +263,8 @@ namespace Editor.Document.UseCase
                 {
                     TemplateRow row = newRows.Dequeue();
                     // Every row in the inserted subtree, including grandchildren, gets this
-                    // document and has its Parent set to this row.
+                    // document; only the inserted row gets this row as its Parent.
                     row.Document = document;
-                    row.Parent = this;
                     RowAddedEvent(row, EventArgs.Empty);
                 }
                 UpdateNumbering(index);
@@ -276,7 +276,6 @@ namespace Editor.Document.UseCase
                 {
                     TemplateRow row = newRows.Dequeue();
                     row.Document = document;
-                    row.Parent = this;
                     RowAddedEvent(row, EventArgs.Empty);
                 }
                 UpdateNumbering(index);
@@ -287,6 +286,8 @@ namespace Editor.Document.UseCase
         public void InsertRange(int index, TemplateRow[] items)
         {
             this.children.Insert(index, items);
+            foreach (TemplateRow item in items)
+                item.Parent = this;
             Queue<TemplateRow> newRows = GetSubRows(index, items.Length);
             if (this.document.Changing == false)
             {
@@ -1090,18 +1091,23 @@ namespace Editor.Text
             if (this.virtualIndex < text.VirtualLength)
             {
                 this.virtualIndex++;
-                // The glyph is read at the new index before that index is checked, so calling this
-                // on the last glyph reads text[VirtualLength].
+                // Past the last glyph there is none to read, as in NextChar.
+                if (this.virtualIndex == text.VirtualLength)
+                {
+                    this.glyph = null;
+                    return (false);
+                }
                 this.glyph = text[this.virtualIndex];
                 // VirtualIndex was just increased, so it is at least 1 here and the else branch is
                 // never taken.
                 if (this.virtualIndex > 0)
                 {
                     // Rewinds CharIndex to the start of the glyph just left, then adds that
-                    // glyph's length. With CharIndex 7 at offset 2 in a glyph of length 4, the
-                    // result is 7 - 2 + 4 = 9.
+                    // glyph's length, and starts at the new glyph's first character. With
+                    // CharIndex 7 at offset 2 in a glyph of length 4, the result is 7 - 2 + 4 = 9.
                     this.charIndex -= this.charOffset;
                     this.charIndex += text[this.virtualIndex - 1].CharacterLength;
+                    this.charOffset = 0;
                 }
                 else this.charIndex = 0;
                 return (true);

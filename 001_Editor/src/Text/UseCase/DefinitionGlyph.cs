@@ -110,7 +110,7 @@ namespace Editor.Text.UseCase
             throw new NotImplementedException();
         }
         public Delegate[] GetReferences() {
-            return ObjectChanged.GetInvocationList();
+            return ObjectChanged == null ? new Delegate[0] : ObjectChanged.GetInvocationList();
         }
         public override char GetCharAt(int index) {
             return currentVariation[index];
