@@ -50,9 +50,10 @@ namespace UseCaseTool
         if ( AskToSaveProject() == false )
           return;
         // The tree is cleared before the new project node is added, so the tree only ever holds
-        // one project root; the old project's document tabs close with it.
+        // one project root; the old project's document tabs and sections list close with it.
         this.projectTV.Nodes.Clear();
         this.documentTC.TabPages.Clear();
+        this.sectionsIndexSLB.Document = null;
        }
        this.project = new UseCaseProject( "New Project" );
        this.projectTV.Nodes.Add( this.project );
@@ -84,6 +85,7 @@ namespace UseCaseTool
       }
       this.projectTV.Nodes.Clear();
       this.documentTC.TabPages.Clear();
+      this.sectionsIndexSLB.Document = null;
       this.project = opened;
       this.projectTV.Nodes.Add( this.project );
     }
@@ -105,6 +107,7 @@ namespace UseCaseTool
           return;
         this.projectTV.Nodes.Clear();
         this.documentTC.TabPages.Clear();
+        this.sectionsIndexSLB.Document = null;
         this.project = null;
       }
     }

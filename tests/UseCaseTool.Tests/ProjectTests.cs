@@ -119,6 +119,7 @@ namespace UseCaseTool.Tests
                 using (Helpers.WhenShown<Form>(question => question.DialogResult = DialogResult.No))
                     Helpers.Call(form, "projectNewMI_Click", null, EventArgs.Empty);
                 Assert.Empty(tabs.TabPages);
+                Assert.Null(sections.Document);
             }
         }
 
