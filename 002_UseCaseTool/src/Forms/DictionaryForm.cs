@@ -60,6 +60,8 @@ namespace UseCaseTool.Forms
                 return;
             project.DictionaryWords.RemoveAt(wordsLB.SelectedIndex);
             project.Saved = false;
+            // The definition box follows the selection left after the removal.
+            wordsLB_SelectedIndexChanged(wordsLB, EventArgs.Empty);
         }
 
         private void wordsLB_SelectedIndexChanged(object sender, EventArgs e)
