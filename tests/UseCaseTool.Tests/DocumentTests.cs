@@ -190,18 +190,18 @@ namespace UseCaseTool.Tests
             document.ExecuteCommand(new AddMainFlow(document));
             int step = AddStep(document, document.FindSection(ESectionType.MainFlow) + 1);
 
-            Type(document, " is ");
+            Type(document, " is X");
             Helpers.Caret(document, step, 0);
             document.ExecuteCommand(new InsertActor(document, new ActorGlyph(actor, 0, EVariationGroup.Uppercase)));
             Assert.Equal(6, document.Selection.StartIndex);
-            Helpers.Caret(document, step, 10);
+            document.Selection.Change(step, 10, step, 11);
             document.ExecuteCommand(new InsertDefinition(document, new DefinitionGlyph(word, 1, EVariationGroup.Normal)));
 
             Assert.Equal("Clerks is ordered", document[step].Text.ToString());
             Assert.Equal(6, document[step].Text.VirtualLength);
             Assert.Equal((short)EDefaultStyles.Actor, document[step].Text.GetStyle(0));
             Type(document, "ly");
-            UndoAndRedo(document, step, "Clerks is orderedly", "Clerks is ");
+            UndoAndRedo(document, step, "Clerks is orderedly", "Clerks is X");
         }
 
         [Fact]

@@ -27,6 +27,7 @@ namespace UseCaseTool.Tests
 
                 StyleButton normal = Helpers.Field<FlowLayoutPanel>(settings, "defaultColorsFLP").Controls.OfType<StyleButton>().First();
                 project.StyleTable[(short)EDefaultStyles.Normal].TextColor = System.Drawing.Color.Navy;
+                project.StyleTable[(short)EDefaultStyles.Normal].BackColor = System.Drawing.Color.Ivory;
                 int styleChanges = 0;
                 project.StyleTable.ObjectChanged += (sender, e) => styleChanges++;
                 using (Helpers.WhenShown<StylesEditorForm>(editor =>
@@ -50,7 +51,7 @@ namespace UseCaseTool.Tests
             Assert.Equal("Abort", project.SpecialSteps.Single().Name);
             Assert.True(project.StyleTable[(short)EDefaultStyles.Normal].Bold);
             Assert.Equal(System.Drawing.Color.Navy, project.StyleTable[(short)EDefaultStyles.Normal].TextColor);
-            Assert.Equal(System.Drawing.Color.White, project.StyleTable[(short)EDefaultStyles.Normal].BackColor);
+            Assert.Equal(System.Drawing.Color.Ivory, project.StyleTable[(short)EDefaultStyles.Normal].BackColor);
             Assert.False(project.StyleTable.Contains(first));
             Assert.True(project.StyleTable.Contains((short)(first + 1)));
             Assert.True(project.ModelProperties[4]);
