@@ -50,8 +50,10 @@ namespace UseCaseTool
         if ( AskToSaveProject() == false )
           return;
         // The tree is cleared before the new project node is added, so the tree only ever holds
-        // one project root; the old project's document tabs and sections list close with it.
+        // one project root; the old project's document tabs and sections list close with it. The
+        // focus goes to the tree first: a focused editor taken away with its tab fails the clear.
         this.projectTV.Nodes.Clear();
+        this.ActiveControl = this.projectTV;
         this.documentTC.TabPages.Clear();
         this.sectionsIndexSLB.Document = null;
        }
@@ -84,6 +86,7 @@ namespace UseCaseTool
         return;
       }
       this.projectTV.Nodes.Clear();
+      this.ActiveControl = this.projectTV;
       this.documentTC.TabPages.Clear();
       this.sectionsIndexSLB.Document = null;
       this.project = opened;
@@ -106,6 +109,7 @@ namespace UseCaseTool
         if ( AskToSaveProject() == false )
           return;
         this.projectTV.Nodes.Clear();
+        this.ActiveControl = this.projectTV;
         this.documentTC.TabPages.Clear();
         this.sectionsIndexSLB.Document = null;
         this.project = null;

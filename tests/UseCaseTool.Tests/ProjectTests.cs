@@ -116,10 +116,23 @@ namespace UseCaseTool.Tests
                 Assert.Equal("M1. New Main Flow", sections.Items[2].ToString());
                 Assert.Equal(first.Document.RowCount, ((DocumentTabPage)tabs.SelectedTab).View.RowCount);
 
+                // The caret is in the document, as after typing in it.
+                form.Show();
+                form.ActiveControl = ((DocumentTabPage)tabs.SelectedTab).Editor;
+                Assert.IsType<Editor.UseCaseEditor>(form.ActiveControl);
                 using (Helpers.WhenShown<Form>(question => question.DialogResult = DialogResult.No))
                     Helpers.Call(form, "projectNewMI_Click", null, EventArgs.Empty);
                 Assert.Empty(tabs.TabPages);
                 Assert.Null(sections.Document);
+
+                project = Helpers.Field<UseCaseProject>(form, "project");
+                UseCase third = (UseCase)((UseCaseModel)project.CreateSubItem(new UseCaseModelArguments("M"))).CreateSubItem(new UseCaseArguments("C"));
+                Helpers.Call(form, "projectTV_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(third, MouseButtons.Left, 2, 0, 0));
+                form.ActiveControl = ((DocumentTabPage)tabs.SelectedTab).Editor;
+                using (Helpers.WhenShown<Form>(question => question.DialogResult = DialogResult.No))
+                    Helpers.Call(form, "projectCloseMI_Click", null, EventArgs.Empty);
+                Assert.Empty(tabs.TabPages);
+                Assert.Null(Helpers.Field<UseCaseProject>(form, "project"));
             }
         }
 
