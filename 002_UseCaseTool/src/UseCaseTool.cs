@@ -68,18 +68,22 @@ namespace UseCaseTool
     private void projectOpenMI_Click( object sender, EventArgs e )
     {
       OpenFileDialog dialog;
+      string fileName;
       UseCaseProject opened;
 
       if ( AskToSaveProject() == false )
         return;
 
-      dialog = new OpenFileDialog();
-      dialog.Filter = "Project files (*.xml)|*.xml|All files (*.*)|*.*";
-      if ( dialog.ShowDialog() != DialogResult.OK )
-        return;
+      using ( dialog = new OpenFileDialog() )
+      {
+        dialog.Filter = "Project files (*.xml)|*.xml|All files (*.*)|*.*";
+        if ( dialog.ShowDialog() != DialogResult.OK )
+          return;
+        fileName = dialog.FileName;
+      }
 
       opened = new UseCaseProject( "New Project" );
-      if ( opened.Load( new XmlArguments( dialog.FileName ) ) == false )
+      if ( opened.Load( new XmlArguments( fileName ) ) == false )
       {
         MessageBox.Show( "The file is not a project", "Warning",
            MessageBoxButtons.OK, MessageBoxIcon.Warning );
@@ -125,6 +129,7 @@ namespace UseCaseTool
         ProjectSettingsForm dlg = new ProjectSettingsForm( this.project );
 
         dlg.ShowDialog();
+        dlg.Dispose();
       }
     }
 
@@ -150,6 +155,7 @@ namespace UseCaseTool
           // marked unsaved by hand.
           this.project.Saved = false;
         }
+        dlg.Dispose();
       }
     }
     private void dictionaryOpenMI_Click( object sender, EventArgs e )
@@ -162,6 +168,7 @@ namespace UseCaseTool
         DictionaryForm dlg = new DictionaryForm( this.project );
 
         dlg.ShowDialog();
+        dlg.Dispose();
       }
     }
 
@@ -366,6 +373,7 @@ namespace UseCaseTool
         result = modelDialog.ShowDialog();
         if ( result == DialogResult.OK )
           this.project.Saved = false;
+        modelDialog.Dispose();
       }
 
       // These are separate checks rather than else-if branches. A node matching more than one type
@@ -376,6 +384,7 @@ namespace UseCaseTool
         result = useCaseForm.ShowDialog();
         if ( result == DialogResult.OK )
           this.project.Saved = false;
+        useCaseForm.Dispose();
       }
 
       if ( e.Node is Actor )
@@ -384,6 +393,7 @@ namespace UseCaseTool
         result = actorForm.ShowDialog();
         if ( result == DialogResult.OK )
           this.project.Saved = false;
+        actorForm.Dispose();
       }
     }
 
@@ -417,8 +427,9 @@ namespace UseCaseTool
               new DefinitionGlyph( definitionForm.Definition,
                 variationForm.VariationIndex, variationForm.VariationGroup ) ) );
         }
-
+        variationForm.Dispose();
       }
+      definitionForm.Dispose();
     }
     /// <summary>
     /// Same two-step flow as inserting a dictionary word. The actors offered come from the model of
@@ -452,7 +463,9 @@ namespace UseCaseTool
                 variationForm.VariationIndex,
                 variationForm.VariationGroup ) ) );
         }
+        variationForm.Dispose();
       }
+      actorForm.Dispose();
     }
     /// <summary>
     /// Changes the variation and case of the actor or dictionary word the caret stands in, or of
@@ -500,6 +513,7 @@ namespace UseCaseTool
           tabPage.Document.Selection.EndRow, caret );
         tabPage.View.PlaceCaret( Int32.MaxValue );
       }
+      variationForm.Dispose();
     }
     /// <summary>
     /// An assigned actor carries no variation, which is shown by index -1 and EVariationGroup.None.
@@ -525,6 +539,7 @@ namespace UseCaseTool
           new ActorGlyph( actorForm.Actor, -1,
             EVariationGroup.None ) ) );
       }
+      actorForm.Dispose();
     }
     /// <summary>
     /// Only acts when the document contains an Actors row. The dialog is shown at most once, for
@@ -560,6 +575,7 @@ namespace UseCaseTool
             tabPage.Document.ExecuteCommand( new DeleteActor( tabPage.Document,
               actorForm.ActorGlyph ) );
           }
+          actorForm.Dispose();
           break;
         }
       }

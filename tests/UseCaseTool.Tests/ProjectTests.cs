@@ -137,6 +137,21 @@ namespace UseCaseTool.Tests
         }
 
         [Fact]
+        public void TheMenuDialogsAreDisposedOnceTheyClose()
+        {
+            using (var form = new global::UseCaseTool.UseCaseTool())
+            {
+                Helpers.Call(form, "projectNewMI_Click", null, EventArgs.Empty);
+                var shown = new System.Collections.Generic.List<Form>();
+                foreach (string handler in new[] { "projectSettingsMI_Click", "dictionaryAddMI_Click", "dictionaryOpenMI_Click" })
+                    using (Helpers.WhenShown<Form>(dialog => { shown.Add(dialog); dialog.Close(); }))
+                        Helpers.Call(form, handler, null, EventArgs.Empty);
+                Assert.Equal(3, shown.Count);
+                Assert.All(shown, dialog => Assert.True(dialog.IsDisposed));
+            }
+        }
+
+        [Fact]
         public void DescriptionItemsGiveAttributeSectionsWithAParagraph()
         {
             UseCaseProject project = new UseCaseProject("P");

@@ -79,6 +79,7 @@ namespace UseCaseTool.Forms
             DialogResult res = f.ShowDialog();
             if (res == DialogResult.OK)
                 variations = f.Variations;
+            f.Dispose();
         }
 
         private void cancelBN_Click(object sender, EventArgs e)

@@ -84,6 +84,7 @@ namespace UseCaseTool.Forms
 
             if (res == DialogResult.OK)
                 variations = f.Variations;
+            f.Dispose();
 
         }
 

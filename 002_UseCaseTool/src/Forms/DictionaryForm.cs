@@ -19,6 +19,8 @@ namespace UseCaseTool.Forms
         {
             DefinitionForm definitionForm = new DefinitionForm(new DictionaryWord(String.Empty, String.Empty));
             DialogResult result = definitionForm.ShowDialog();
+            // Definition keeps the word after the form is disposed.
+            definitionForm.Dispose();
 
             if (result == DialogResult.OK)
             {
@@ -51,6 +53,7 @@ namespace UseCaseTool.Forms
                 DialogResult result = definitionForm.ShowDialog();
                 if (result == DialogResult.OK)
                     project.Saved = false;
+                definitionForm.Dispose();
             }
         }
 

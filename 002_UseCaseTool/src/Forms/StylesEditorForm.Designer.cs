@@ -17,6 +17,11 @@ namespace UseCaseTool.Forms
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                textCD.Dispose();
+                backgroundCD.Dispose();
+            }
             base.Dispose(disposing);
         }
 
