@@ -41,7 +41,7 @@ namespace UseCaseTool
     private ToolStripButton insertDictWordTSB;
     private ToolStripButton insertActorTSB;
     private ToolStripButton changeVariationTSB;
-    private ToolStripButton assignActorTSN;
+    private ToolStripButton assignActorTSB;
     private ToolStripButton addMainFlowTSB;
     private ToolStripButton addAlternativeFlowTSB;
     private ToolStripButton addSubflowTSB;
@@ -107,7 +107,7 @@ namespace UseCaseTool
       this.separator1TSS = new ToolStripSeparator();
       this.insertDictWordTSB = new ToolStripButton();
       this.insertActorTSB = new ToolStripButton();
-      this.assignActorTSN = new ToolStripButton();
+      this.assignActorTSB = new ToolStripButton();
       this.deleteActorTSB = new ToolStripButton();
       this.changeVariationTSB = new ToolStripButton();
       this.separator2TSS = new ToolStripSeparator();
@@ -293,7 +293,7 @@ namespace UseCaseTool
         this.separator1TSS,
         this.insertDictWordTSB,
         this.insertActorTSB,
-        this.assignActorTSN,
+        this.assignActorTSB,
         this.deleteActorTSB,
         this.changeVariationTSB,
         this.separator2TSS,
@@ -409,16 +409,16 @@ namespace UseCaseTool
       this.insertActorTSB.ToolTipText = "Insert Actor";
       this.insertActorTSB.Click += new EventHandler( this.insertActorTSB_Click );
       // 
-      // assignActorTSN
+      // assignActorTSB
       // 
-      this.assignActorTSN.DisplayStyle = ToolStripItemDisplayStyle.Text;
-      this.assignActorTSN.Image = ( (Image)( resources.GetObject( "assignActorTSN.Image" ) ) );
-      this.assignActorTSN.ImageTransparentColor = Color.Magenta;
-      this.assignActorTSN.Name = "assignActorTSN";
-      this.assignActorTSN.Size = new Size( 25, 22 );
-      this.assignActorTSN.Text = "AA";
-      this.assignActorTSN.ToolTipText = "Assign Actor";
-      this.assignActorTSN.Click += new EventHandler( this.assignActorTSN_Click );
+      this.assignActorTSB.DisplayStyle = ToolStripItemDisplayStyle.Text;
+      this.assignActorTSB.Image = ( (Image)( resources.GetObject( "assignActorTSB.Image" ) ) );
+      this.assignActorTSB.ImageTransparentColor = Color.Magenta;
+      this.assignActorTSB.Name = "assignActorTSB";
+      this.assignActorTSB.Size = new Size( 25, 22 );
+      this.assignActorTSB.Text = "AA";
+      this.assignActorTSB.ToolTipText = "Assign Actor";
+      this.assignActorTSB.Click += new EventHandler( this.assignActorTSB_Click );
       // 
       // deleteActorTSB
       // 

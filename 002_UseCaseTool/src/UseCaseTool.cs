@@ -518,7 +518,7 @@ namespace UseCaseTool
     /// <summary>
     /// An assigned actor carries no variation, which is shown by index -1 and EVariationGroup.None.
     /// </summary>
-    private void assignActorTSN_Click( object sender, EventArgs e )
+    private void assignActorTSB_Click( object sender, EventArgs e )
     {
       DocumentTabPage tabPage;
       AssignActorForm actorForm;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Editor.Commands
 {
     /// <summary>
-    /// Linear undo/redo history; currentCommnad points at the last applied command, -1 when none
+    /// Linear undo/redo history; currentCommand points at the last applied command, -1 when none
     /// is.
     /// </summary>
     public sealed class CommandManager : ICommandManager{
@@ -16,7 +16,7 @@ namespace Editor.Commands
         #endregion
 
         List<IUndoableCommand> commandHistory;
-        int currentCommnad = -1;
+        int currentCommand = -1;
         IUndoableCommand lastCommand;
 
         public IUndoableCommand LastCommand {
@@ -24,14 +24,14 @@ namespace Editor.Commands
         }
         public IUndoableCommand RedoCommand {
             get {
-                if (currentCommnad == commandHistory.Count - 1) return null;
-                else return commandHistory[currentCommnad + 1];
+                if (currentCommand == commandHistory.Count - 1) return null;
+                else return commandHistory[currentCommand + 1];
             }
         }
         public IUndoableCommand UndoCommand {
             get {
-                if (currentCommnad < 0) return null;
-                else return commandHistory[currentCommnad];
+                if (currentCommand < 0) return null;
+                else return commandHistory[currentCommand];
             }
         }
 
@@ -45,25 +45,25 @@ namespace Editor.Commands
                 // five entries at index 2, entries 3 and 4 go.
                 TrimHistory();
                 commandHistory.Add(command as IUndoableCommand);
-                currentCommnad++;
+                currentCommand++;
                 lastCommand = command as IUndoableCommand;
             }
             return successful;
         }
         public void Redo() {
-            if (currentCommnad == commandHistory.Count - 1) return;
-            IUndoableCommand nextCommand = commandHistory[currentCommnad + 1];
+            if (currentCommand == commandHistory.Count - 1) return;
+            IUndoableCommand nextCommand = commandHistory[currentCommand + 1];
             nextCommand.Redo();
-            currentCommnad++;
+            currentCommand++;
             // Undo and Redo clear LastCommand, so it only names a command just run through
             // ExecuteCommand.
             lastCommand = null;
         }
         public void Undo() {
-            if (currentCommnad < 0) return;
-            IUndoableCommand nextCommand = commandHistory[currentCommnad];
+            if (currentCommand < 0) return;
+            IUndoableCommand nextCommand = commandHistory[currentCommand];
             nextCommand.Undo();
-            currentCommnad--;
+            currentCommand--;
             lastCommand = null;
         }
         #endregion
@@ -73,8 +73,8 @@ namespace Editor.Commands
         /// </summary>
         private void TrimHistory() {
             if (commandHistory.Count == 0) return;
-            if (currentCommnad == commandHistory.Count - 1) return;
-            for (int x = commandHistory.Count - 1; x > currentCommnad; x--) {
+            if (currentCommand == commandHistory.Count - 1) return;
+            for (int x = commandHistory.Count - 1; x > currentCommand; x--) {
                 commandHistory.RemoveAt(x);
             }
         }

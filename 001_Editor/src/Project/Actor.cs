@@ -160,7 +160,7 @@ namespace Editor.Project
             for (int x = 0; x < variations.Count; x++) newVariations.Add(variations[x].Clone());
             return newVariations;
         }
-        public IProjectItem CreateSubItem(Arguments argumets) {
+        public IProjectItem CreateSubItem(Arguments arguments) {
             // IProjectItem
             throw new NotImplementedException();
         }

@@ -30,7 +30,7 @@ namespace Editor.Project
                 /// <summary>
                 /// Creates a child item from the arguments given.
                 /// </summary>
-                IProjectItem CreateSubItem( Arguments argumets );
+                IProjectItem CreateSubItem( Arguments arguments );
                 #endregion
         }
 }

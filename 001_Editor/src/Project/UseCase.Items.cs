@@ -33,7 +33,7 @@ namespace Editor.Project
     {
     }
 
-    public IProjectItem CreateSubItem(Arguments argumets)
+    public IProjectItem CreateSubItem(Arguments arguments)
     {
       return null;
     }

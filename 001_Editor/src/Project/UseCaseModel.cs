@@ -129,22 +129,22 @@ namespace Editor.Project
       ObjectChangedEvent(this, EventArgs.Empty);
     }
 
-    public IProjectItem CreateSubItem(Arguments argumets)
+    public IProjectItem CreateSubItem(Arguments arguments)
     {
       // Argument types other than ActorArguments and UseCaseArguments create nothing and return
       // null.
-      if (argumets is ActorArguments)
+      if (arguments is ActorArguments)
       {
-        var actor = new Actor((argumets as ActorArguments).Name, this);
+        var actor = new Actor((arguments as ActorArguments).Name, this);
 
         Add(actor);
 
         return actor;
       }
       else
-        if (argumets is UseCaseArguments)
+        if (arguments is UseCaseArguments)
         {
-          var useCase = new UseCase((argumets as UseCaseArguments).Name, this);
+          var useCase = new UseCase((arguments as UseCaseArguments).Name, this);
 
           Add(useCase);
 
@@ -216,11 +216,11 @@ namespace Editor.Project
         {
           if (Nodes[i] is UseCase)
           {
-            var node2 = Nodes[i] as UseCase;
+            var useCase = Nodes[i] as UseCase;
 
             // String.Compare is culture-sensitive; equal names go after existing ones, e.g. a
             // second "Login" lands after the first.
-            if (String.Compare(item.ItemName, node2.ItemName) < 0)
+            if (String.Compare(item.ItemName, useCase.ItemName) < 0)
             {
               Nodes.Insert(i, node);
               ObjectChangedEvent(this, EventArgs.Empty);

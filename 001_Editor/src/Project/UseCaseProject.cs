@@ -206,13 +206,13 @@ namespace Editor.Project {
 
         /// <summary>Factory method that creates a new IProjectItem that is added
         /// to the project.</summary>
-        /// <param name="argumets">The arguments used to build the new item with (name, etc...).</param>
+        /// <param name="arguments">The arguments used to build the new item with (name, etc...).</param>
         /// <returns>The IProjectItem that has been created.</returns>
-        public IProjectItem CreateSubItem(Arguments argumets) {
+        public IProjectItem CreateSubItem(Arguments arguments) {
             // Only UseCaseModelArguments build an item; any other arguments, or null, return null
             // and leave the project unchanged.
-            if (argumets is UseCaseModelArguments) {
-                UseCaseModel model = new UseCaseModel((argumets as UseCaseModelArguments).Name, this);
+            if (arguments is UseCaseModelArguments) {
+                UseCaseModel model = new UseCaseModel((arguments as UseCaseModelArguments).Name, this);
                 this.Add(model);
                 return model;
             }

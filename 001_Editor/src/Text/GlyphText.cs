@@ -172,11 +172,11 @@ namespace Editor.Text
 
         /// <summary>
         /// New text takes the style of the glyph before the caret, otherwise the one after it, and
-        /// only from glyphs that allow style copying; default is 0.
+        /// only from glyphs that allow style copying; default is Normal.
         /// </summary>
         public short GetInsertStyle(int index)
         {
-            short style = 0;
+            short style = (short)EDefaultStyles.Normal;
 
             if (index == 0)
             {

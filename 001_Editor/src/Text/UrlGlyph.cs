@@ -57,7 +57,7 @@ namespace Editor.Text
         public UrlGlyph(string url)
         {
             this.url = url;
-            this.style = 3;
+            this.style = (short)EDefaultStyles.Url;
         }
 
         public void BeginChange()

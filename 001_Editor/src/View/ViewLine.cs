@@ -52,7 +52,7 @@ namespace Editor.View
 				//If there are no segments in the line, then
 				//return the height of the default style for the line
 				if (height == 0)
-					return viewRow.View.StyleTable[0].GetHeight(viewRow.View);
+					return viewRow.View.StyleTable[(short)EDefaultStyles.Normal].GetHeight(viewRow.View);
 				return height;
 			}
 		}

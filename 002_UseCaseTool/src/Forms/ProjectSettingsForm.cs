@@ -709,7 +709,7 @@ namespace UseCaseTool.Forms
             projectDescriptionTB.Text = project.Description;
 
             InitializeConfiguration();
-            InitializeDefaltColors();
+            InitializeDefaultColors();
             InitializeCustomColors();
         }
 
@@ -837,15 +837,15 @@ namespace UseCaseTool.Forms
         {
             // The first DefaultStyles indexes belong to the default styles, so custom styles start
             // right after them.
-            for (short DDD = project.StyleTable.DefaultStyles; DDD <= project.StyleTable.MaximumIndex; DDD++)
+            for (short styleIndex = project.StyleTable.DefaultStyles; styleIndex <= project.StyleTable.MaximumIndex; styleIndex++)
             {
-                if (!project.StyleTable.Contains(DDD))
+                if (!project.StyleTable.Contains(styleIndex))
                 {
                     // Create a new style
                     Style style = new Style();
 
                     // Create a new Style button loaded with the new element
-                    StyleButton button = new StyleButton(style, DDD);
+                    StyleButton button = new StyleButton(style, styleIndex);
                     button.FlatStyle = FlatStyle.Flat;
                     button.Size = new Size(300, 30);
                     button.Click += new EventHandler(button_Click);
@@ -853,7 +853,7 @@ namespace UseCaseTool.Forms
                     customColorsFLP.Controls.Add(button);
 
                     // Add the new element to the table
-                    project.StyleTable.Add(DDD, style);
+                    project.StyleTable.Add(styleIndex, style);
                     // Adding a style marks the project unsaved, like the step and item list
                     // edits.
                     project.Saved = false;
@@ -1074,12 +1074,12 @@ namespace UseCaseTool.Forms
             //
             // Create and load the button styles to apply
             //
-            for (short DDD = project.StyleTable.DefaultStyles; DDD <= project.StyleTable.MaximumIndex; DDD++)
+            for (short styleIndex = project.StyleTable.DefaultStyles; styleIndex <= project.StyleTable.MaximumIndex; styleIndex++)
             {
-                if (project.StyleTable.Contains(DDD))
+                if (project.StyleTable.Contains(styleIndex))
                 {
                     // Create the Style button
-                    StyleButton button = new StyleButton(project.StyleTable[DDD], DDD);
+                    StyleButton button = new StyleButton(project.StyleTable[styleIndex], styleIndex);
                     button.FlatStyle = FlatStyle.Flat;
                     button.Size = new Size(300, 30);
                     button.Click += new EventHandler (button_Click);
@@ -1094,15 +1094,15 @@ namespace UseCaseTool.Forms
         /// table always holds all default styles. These buttons get no MouseDown handler, so
         /// default styles can be edited but not deleted.
         /// </summary>
-        private void InitializeDefaltColors()
+        private void InitializeDefaultColors()
         {
             //
             // Create and load the button styles to apply
             //
-            for (short DDD = 0; DDD < project.StyleTable.DefaultStyles; DDD++)
+            for (short styleIndex = 0; styleIndex < project.StyleTable.DefaultStyles; styleIndex++)
             {
                 // Create the Style button
-                StyleButton button = new StyleButton(project.StyleTable[DDD], DDD);
+                StyleButton button = new StyleButton(project.StyleTable[styleIndex], styleIndex);
                 button.FlatStyle = FlatStyle.Flat;
                 button.Size = new Size(300, 30);
                 button.Click += new EventHandler(button_Click);

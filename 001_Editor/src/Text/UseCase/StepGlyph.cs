@@ -83,7 +83,7 @@ namespace Editor.Text.UseCase
             // throws. A parent "M2" and step "3" give "M2.3".
             builder.Append((stepRow.Parent as INumbered).Numbering.ToString());
             builder.Append('.');
-            builder.Append(((INumbered)stepRow).Numbering.ToString());
+            builder.Append(stepRow.Numbering.ToString());
             return builder.ToString();
         }
         private void OnRowChanged(object sender, EventArgs eventArgs) {

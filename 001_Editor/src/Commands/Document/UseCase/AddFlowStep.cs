@@ -58,7 +58,7 @@ namespace Editor.Commands.Document.UseCase
                                                 // has a document index.
                                                 this.document.RecacheRows();
 
-                                                int index = ((IDocument)this.document).IndexOf( row[i] );
+                                                int index = this.document.IndexOf( row[i] );
                                                 this.document.Selection.Change( index, 0, index, 0 );
 
                                                 return true;
@@ -69,7 +69,7 @@ namespace Editor.Commands.Document.UseCase
                                 row.Insert( row.ItemCount, new StepRow( new DefaultNumbering() ) );
                                 this.document.RecacheRows();
 
-                                int index2 = ((IDocument)this.document).IndexOf( row[row.ItemCount-1] );
+                                int index2 = this.document.IndexOf( row[row.ItemCount-1] );
                                 this.document.Selection.Change( index2, 0, index2, 0 );
 
                                 return true;
@@ -84,7 +84,7 @@ namespace Editor.Commands.Document.UseCase
                                 parent.Insert( index+1, new StepRow( new DefaultNumbering() ) );
                                 this.document.RecacheRows();
                                 
-                                int index2 = ((IDocument)this.document).IndexOf( parent[index+1] );
+                                int index2 = this.document.IndexOf( parent[index+1] );
                                 this.document.Selection.Change( index2, 0, index2, 0 );
 
                                 return true;
