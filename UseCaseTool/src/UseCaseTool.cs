@@ -38,6 +38,17 @@ namespace UseCaseTool
         this.project.Save( Arguments.Empty );
       return result != DialogResult.Cancel;
     }
+    /// <summary>
+    /// Empties the tree, the document tabs and the sections list of the project being closed. The
+    /// focus goes to the tree first: a focused editor taken away with its tab fails the clear.
+    /// </summary>
+    private void ClearProjectViews()
+    {
+      this.projectTV.Nodes.Clear();
+      this.ActiveControl = this.projectTV;
+      this.documentTC.TabPages.Clear();
+      this.sectionsIndexSLB.Document = null;
+    }
 
     //  * * *  Event Handling Methods  * * *
 
@@ -50,12 +61,8 @@ namespace UseCaseTool
         if ( AskToSaveProject() == false )
           return;
         // The tree is cleared before the new project node is added, so the tree only ever holds
-        // one project root; the old project's document tabs and sections list close with it. The
-        // focus goes to the tree first: a focused editor taken away with its tab fails the clear.
-        this.projectTV.Nodes.Clear();
-        this.ActiveControl = this.projectTV;
-        this.documentTC.TabPages.Clear();
-        this.sectionsIndexSLB.Document = null;
+        // one project root; the old project's document tabs and sections list close with it.
+        ClearProjectViews();
        }
        this.project = new UseCaseProject( "New Project" );
        this.projectTV.Nodes.Add( this.project );
@@ -89,10 +96,7 @@ namespace UseCaseTool
            MessageBoxButtons.OK, MessageBoxIcon.Warning );
         return;
       }
-      this.projectTV.Nodes.Clear();
-      this.ActiveControl = this.projectTV;
-      this.documentTC.TabPages.Clear();
-      this.sectionsIndexSLB.Document = null;
+      ClearProjectViews();
       this.project = opened;
       this.projectTV.Nodes.Add( this.project );
     }
@@ -112,10 +116,7 @@ namespace UseCaseTool
       {
         if ( AskToSaveProject() == false )
           return;
-        this.projectTV.Nodes.Clear();
-        this.ActiveControl = this.projectTV;
-        this.documentTC.TabPages.Clear();
-        this.sectionsIndexSLB.Document = null;
+        ClearProjectViews();
         this.project = null;
       }
     }
